@@ -36,6 +36,9 @@ namespace DirectShowLib
         static readonly ConditionalWeakTable<ASCOM.DriverAccess.Telescope, double[]> origins =
             new ConditionalWeakTable<ASCOM.DriverAccess.Telescope, double[]>();
 
+        /// <summary>A camera at default settings; the sky picture starts loading in the background.</summary>
+        public SimulatedCamera() { System.Threading.ThreadPool.QueueUserWorkItem(_ => SkyPicture.Current()); }
+
         public int Width { get { return FrameWidth; } }
         public int Height { get { return FrameHeight; } }
 
@@ -225,16 +228,18 @@ namespace DirectShowLib
             {
                 const int N = 2400; const double R = 1000, C = N / 2.0;
                 // sunspots: x, y (from the disc centre), umbra radius, penumbra radius
-                double[][] spots = { new[] { -310.0, -160, 16, 38 }, new[] { -262.0, -140, 7, 16 }, new[] { 240.0, 210, 12, 28 },
-                                     new[] { -40.0, 430, 9, 21 }, new[] { 470.0, -380, 10, 22 } };
+                double[][] spots = { new[] { -120.0, -70, 16, 38 }, new[] { -72.0, -52, 7, 16 }, new[] { 150.0, 95, 12, 28 },
+                                     new[] { -60.0, 430, 9, 21 }, new[] { 470.0, -380, 10, 22 }, new[] { -520.0, 150, 14, 30 } };
                 // prominences: position angle (deg), angular half-width (deg), height (px), peak level
                 double[][] proms = { new[] { 35.0, 3.0, 70, 90 }, new[] { 200.0, 5.0, 45, 70 }, new[] { 290.0, 2.0, 90, 60 } };
                 var p = new SkyPicture { Width = N, Height = N, Bgr = new byte[N * N * 3] };
                 byte[] px = p.Bgr;
-                for (int y = 0; y < N; y++)
+                System.Threading.Tasks.Parallel.For(0, N, y =>
                 {
-                    double dy = y + 0.5 - C;
-                    for (int x = 0; x < N; x++)
+                    double dy = y + 0.5 - C, half = (R + 100) * (R + 100) - dy * dy;
+                    if (half <= 0) return;                                         // row entirely black
+                    int xa = Math.Max(0, (int)(C - Math.Sqrt(half))), xb = Math.Min(N, (int)(C + Math.Sqrt(half)) + 1);
+                    for (int x = xa; x < xb; x++)
                     {
                         double dx = x + 0.5 - C, r = Math.Sqrt(dx * dx + dy * dy);
                         double red = 0, green = 0, blue = 0;
@@ -245,27 +250,32 @@ namespace DirectShowLib
                             double I = (1 - 0.6 * (1 - mu)) * cover;                  // limb darkening
                             uint h = (uint)(x * 73856093) ^ (uint)(y * 19349663); h ^= h >> 13; h *= 0x5bd1e995; h ^= h >> 15;
                             I *= 1 + ((h & 255) / 255.0 - 0.5) * 0.03;                // granulation
-                            foreach (double[] s in spots)
+                            for (int k = 0; k < spots.Length; k++)
                             {
-                                double d = Math.Sqrt((dx - s[0]) * (dx - s[0]) + (dy - s[1]) * (dy - s[1]));
+                                double[] s = spots[k];
+                                double ex = dx - s[0], ey = dy - s[1];
+                                if (Math.Abs(ex) >= s[3] || Math.Abs(ey) >= s[3]) continue;
+                                double d = Math.Sqrt(ex * ex + ey * ey);
                                 if (d < s[3]) I *= d < s[2] ? 0.22 : 0.22 + 0.4 * Math.Min(1, (d - s[2]) / 2.0) + 0.35 * (d - s[2]) / (s[3] - s[2]);
                             }
                             red = 240 * I; green = 222 * I; blue = 180 * I;
                         }
-                        if (r > R - 1 && r < R + 100)
+                        if (r > R && r < R + 100)
                         {
-                            double pa = Math.Atan2(-dy, dx) * 180 / Math.PI;
-                            foreach (double[] pr in proms)
+                            double pa = Math.Atan2(-dy, dx) * 180 / Math.PI, hgt = r - R;
+                            for (int k = 0; k < proms.Length; k++)
                             {
-                                double da = pa - pr[0]; da -= 360 * Math.Floor((da + 180) / 360);
-                                double hgt = r - R, f = Math.Exp(-da * da / (pr[1] * pr[1])) * Math.Max(0, 1 - hgt / pr[2]);
-                                if (hgt > 0 && f > 0) { double v = pr[3] * f * (1 - cover); red += v; green += 0.3 * v; blue += 0.25 * v; }
+                                double[] pr = proms[k];
+                                double da = pa - pr[0]; if (da > 180) da -= 360; else if (da < -180) da += 360;
+                                if (hgt >= pr[2] || Math.Abs(da) > 4 * pr[1]) continue;
+                                double v = pr[3] * Math.Exp(-da * da / (pr[1] * pr[1])) * (1 - hgt / pr[2]) * (1 - cover);
+                                red += v; green += 0.3 * v; blue += 0.25 * v;
                             }
                         }
                         int o = (y * N + x) * 3;
                         px[o] = (byte)Math.Min(255, blue + 0.5); px[o + 1] = (byte)Math.Min(255, green + 0.5); px[o + 2] = (byte)Math.Min(255, red + 0.5);
                     }
-                }
+                });
                 return p;
             }
         }

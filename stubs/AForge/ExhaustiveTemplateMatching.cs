@@ -32,10 +32,15 @@ namespace AForge.Imaging
     /// way). So cutting the rows y = Z.Top .. Z.Bottom − template height into consecutive ranges,
     /// running ProcessImage on each band (e.g. in Parallel.For), then concatenating the partial
     /// results and sorting them with the order above reproduces ProcessImage(Z) exactly.
-    /// Instances hold no state besides the threshold: one instance may run ProcessImage on several
-    /// threads at once (the bitmaps are only read, but GDI+ LockBits on one Bitmap from several
-    /// threads at once is not safe, so give each thread its own copy of the image and template, or
-    /// lock them outside).
+    ///
+    /// Threads: an instance holds nothing but the threshold, so it may be used from several threads
+    /// at once, but not on the same Bitmap objects: ProcessImage locks the image and the template
+    /// (Bitmap.LockBits), and a Bitmap that is already locked cannot be locked again (GDI+ and
+    /// libgdiplus both refuse: "WrongState"/"already locked"). For a parallel search, cut the bands
+    /// out beforehand on one thread (image.Clone(band clipped to the image, image.PixelFormat), and a
+    /// template copy per band), search each clone over its whole area, and add the band's X, Y to each
+    /// match's Rectangle (new TemplateMatch(shifted rectangle, Similarity)): this gives the same
+    /// positions and Similarity values as the bands above.
     /// </summary>
     public class ExhaustiveTemplateMatching
     {
@@ -72,14 +77,19 @@ namespace AForge.Imaging
                 return new TemplateMatch[0];
 
             List<TemplateMatch> matches = new List<TemplateMatch>();
-            BitmapData imageData = image.LockBits(zone, ImageLockMode.ReadOnly, format);
+            // The whole image is locked and the zone addressed through the stride: when only a
+            // sub-rectangle of an 8 bpp indexed bitmap is locked, libgdiplus (Mono) returns the wrong
+            // pixels and, on unlocking, even writes them back into the bitmap (seen with ReadOnly).
+            BitmapData imageData = image.LockBits(new Rectangle(0, 0, image.Width, image.Height),
+                ImageLockMode.ReadOnly, format);
             try
             {
+                byte* zoneStart = (byte*)imageData.Scan0 + (long)zone.Y * imageData.Stride + zone.X * channels;
                 BitmapData templateData = template.LockBits(new Rectangle(0, 0, tWidth, tHeight),
                     ImageLockMode.ReadOnly, format);
                 try
                 {
-                    Search((byte*)imageData.Scan0, imageData.Stride, zone,
+                    Search(zoneStart, imageData.Stride, zone,
                         (byte*)templateData.Scan0, templateData.Stride, tWidth, tHeight, channels, matches);
                 }
                 finally
@@ -123,42 +133,56 @@ namespace AForge.Imaging
             long limit = limitD >= maxSad ? long.MaxValue : (long)limitD;   // no abandoning for thresholds ≤ 0
 
             int lastX = zone.Width - tWidth, lastY = zone.Height - tHeight;
-            for (int y = 0; y <= lastY; y++)
+            fixed (int* absBase = AbsTable)
             {
-                byte* zoneRow = zonePixels + (long)y * zoneStride;
-                for (int x = 0; x <= lastX; x++)
+                int* abs = absBase + 255;
+                for (int y = 0; y <= lastY; y++)
                 {
-                    byte* start = zoneRow + x * channels;
-                    long sad = 0;
-                    for (int ty = 0; ty < tHeight; ty++)
+                    byte* zoneRow = zonePixels + (long)y * zoneStride;
+                    for (int x = 0; x <= lastX; x++)
                     {
-                        sad += RowSad(start + (long)ty * zoneStride, templatePixels + (long)ty * templateStride, rowBytes);
-                        if (sad > limit) break;
+                        byte* start = zoneRow + x * channels;
+                        long sad = 0;
+                        for (int ty = 0; ty < tHeight; ty++)
+                        {
+                            sad += RowSad(start + (long)ty * zoneStride, templatePixels + (long)ty * templateStride, rowBytes, abs);
+                            if (sad > limit) break;
+                        }
+                        if (sad > limit) continue;
+                        float similarity = 1.0f - (float)(sad / maxSad);
+                        if (similarity >= similarityThreshold)
+                            matches.Add(new TemplateMatch(
+                                new Rectangle(zone.X + x, zone.Y + y, tWidth, tHeight), similarity));
                     }
-                    if (sad > limit) continue;
-                    float similarity = 1.0f - (float)(sad / maxSad);
-                    if (similarity >= similarityThreshold)
-                        matches.Add(new TemplateMatch(
-                            new Rectangle(zone.X + x, zone.Y + y, tWidth, tHeight), similarity));
                 }
             }
         }
 
-        /// <summary>Sum of absolute differences of two rows of n bytes.</summary>
-        private static unsafe int RowSad(byte* a, byte* b, int n)
+        /// <summary>|d| for d = −255..255, stored at index d + 255 (a table look-up is faster than
+        /// computing the absolute value under Mono's JIT).</summary>
+        private static readonly int[] AbsTable = MakeAbsTable();
+
+        private static int[] MakeAbsTable()
         {
-            int sum = 0, i = 0;
-            for (; i <= n - 4; i += 4)
+            int[] table = new int[511];
+            for (int i = 0; i < table.Length; i++)
+                table[i] = i < 255 ? 255 - i : i - 255;
+            return table;
+        }
+
+        /// <summary>Sum of absolute differences of two rows of n bytes; abs points at |0| of AbsTable.</summary>
+        private static unsafe int RowSad(byte* a, byte* b, int n, int* abs)
+        {
+            int sum = 0;
+            byte* end4 = a + (n & ~3), end = a + n;
+            while (a < end4)
             {
-                int d0 = a[i] - b[i], d1 = a[i + 1] - b[i + 1], d2 = a[i + 2] - b[i + 2], d3 = a[i + 3] - b[i + 3];
-                sum += ((d0 ^ (d0 >> 31)) - (d0 >> 31)) + ((d1 ^ (d1 >> 31)) - (d1 >> 31))
-                     + ((d2 ^ (d2 >> 31)) - (d2 >> 31)) + ((d3 ^ (d3 >> 31)) - (d3 >> 31));
+                sum += abs[a[0] - b[0]] + abs[a[1] - b[1]] + abs[a[2] - b[2]] + abs[a[3] - b[3]];
+                a += 4;
+                b += 4;
             }
-            for (; i < n; i++)
-            {
-                int d = a[i] - b[i];
-                sum += (d ^ (d >> 31)) - (d >> 31);
-            }
+            while (a < end)
+                sum += abs[*a++ - *b++];
             return sum;
         }
     }

@@ -1,0 +1,37 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ALVILIO
+{
+    /// <summary>
+    /// Grabs the screen, or what one window shows now.
+    /// </summary>
+    public class ScreenCapture
+    {
+        /// <summary>
+        /// The whole primary screen, in screen coordinates.
+        /// </summary>
+        public Image CaptureScreen()
+        {
+            Rectangle bounds = Screen.PrimaryScreen.Bounds;
+            Bitmap image = new Bitmap(bounds.Width, bounds.Height);
+            using (Graphics g = Graphics.FromImage(image))
+            {
+                g.CopyFromScreen(bounds.Location, Point.Empty, bounds.Size);
+            }
+            return image;
+        }
+
+        /// <summary>
+        /// What the control with this handle shows now.
+        /// </summary>
+        public Image CaptureWindow(IntPtr handle)
+        {
+            Control control = Control.FromHandle(handle);
+            Bitmap image = new Bitmap(control.Width, control.Height);
+            control.DrawToBitmap(image, new Rectangle(0, 0, control.Width, control.Height));
+            return image;
+        }
+    }
+}

@@ -1,5 +1,6 @@
 #!/usr/bin/env bash
-# Installs what is missing, builds ALVILIO, its stand-ins and tests, and runs the tests under Xvfb.
+# Installs what is missing, builds ALVILIO, its stand-ins and tests, and runs the tests under Xvfb
+# (extra arguments go to the xunit runner, e.g. -class ALVILIO.Tests.StartTests).
 set -eu
 cd "$(dirname "$0")"
 bash ./install.sh
@@ -8,7 +9,7 @@ dotnet build tests/ALVILIO.Tests/ALVILIO.Tests.csproj -c Release -nologo -v quie
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 set +e
 home=$(mktemp -d)
-HOME="$home" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/ALVILIO.Tests/bin/Release/net48/ALVILIO.Tests.dll -noshadow -noappdomain -parallel none | tee /tmp/alvilio-tests.out
+HOME="$home" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/ALVILIO.Tests/bin/Release/net48/ALVILIO.Tests.dll -noshadow -noappdomain -parallel none "$@" | tee /tmp/alvilio-tests.out
 status=${PIPESTATUS[0]}
 rm -rf "$home"
 set -e

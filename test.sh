@@ -9,13 +9,15 @@ dotnet build tests/ALVILIO.Tests/ALVILIO.Tests.csproj -c Release -nologo -v quie
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 set +e
 home=$(mktemp -d)
-HOME="$home" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/ALVILIO.Tests/bin/Release/net48/ALVILIO.Tests.dll -noshadow -noappdomain -parallel none "$@" | tee /tmp/alvilio-tests.out
+out="$home.out"
+HOME="$home" xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/ALVILIO.Tests/bin/Release/net48/ALVILIO.Tests.dll -noshadow -noappdomain -parallel none "$@" | tee "$out"
 status=${PIPESTATUS[0]}
 rm -rf "$home"
 set -e
-summary=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' /tmp/alvilio-tests.out | tail -1)
+summary=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$out" | tail -1)
 if [ -n "$summary" ]; then
   read -r total errs failed skipped <<<"$(echo "$summary" | grep -Eo '[0-9]+' | tr '\n' ' ')"
   echo "$((total - failed - skipped)) passed, $((failed + errs)) failed, $skipped skipped"
 fi
+rm -f "$out"
 exit "$status"

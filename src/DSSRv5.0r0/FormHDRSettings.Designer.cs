@@ -174,6 +174,7 @@ namespace ALVILIO
             this.toolStripButtonSTOP.Size = new System.Drawing.Size(52, 22);
             this.toolStripButtonSTOP.Text = "All Stop";
             this.toolStripButtonSTOP.ToolTipText = "Immediately stop slewing, guiding and capture";
+            this.toolStripButtonSTOP.Click += new System.EventHandler(this.toolStripButtonSTOP_Click);
             // 
             // groupBox1
             // 

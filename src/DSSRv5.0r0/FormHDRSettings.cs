@@ -570,7 +570,7 @@ namespace ALVILIO
         {
             try
             {
-                string file = owner.HDRForm.sequenceFolder + "\\" + owner.HDRForm.sequenceBaseName + "  HDR  " + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".png";
+                string file = owner.HDRForm.sequenceFolder + "/" + owner.HDRForm.sequenceBaseName + "  HDR  " + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".png";
                 bmpProcessed.Save(file, ImageFormat.Png);
                 savedFrame++;
                 owner.HDRForm.toolStripStatusLabelSaved.Text = "Saved frames: " + savedFrame.ToString();
@@ -578,6 +578,19 @@ namespace ALVILIO
             catch (Exception Ex)
             {
                 owner.errorMessage(Ex.Message);
+            }
+        }
+
+        private void toolStripButtonSTOP_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                owner.allStop();
+            }
+            catch (Exception ex)
+            {
+                owner.errorMessage(ex.Message);
+                owner.log(ex.ToString());
             }
         }
 

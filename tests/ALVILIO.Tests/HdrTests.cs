@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using DirectShowLib;
 using Xunit;
@@ -40,20 +39,17 @@ namespace ALVILIO.Tests
         static void stop(Form1 form)
         {
             TestProgram.Stop(form);
+            File.Delete(Environment.GetEnvironmentVariable(SimulatedCamera.SkyVariable));
             Environment.SetEnvironmentVariable(SimulatedCamera.SkyVariable, null);
         }
 
-        static int cameraExposure(Form1 form)
-        {
-            int value; CameraControlFlags flags;
-            ((IAMCameraControl)form.m_Previewer.pfDevice).Get(CameraControlProperty.Exposure, out value, out flags);
-            return value;
-        }
+        static int rgb(int r, int g, int b) { return Color.FromArgb(r, g, b).ToArgb(); }
 
-        static int cameraGain(Form1 form)
+        static int camera(Form1 form, bool exposure)
         {
-            int value; VideoProcAmpFlags flags;
-            ((IAMVideoProcAmp)form.m_Previewer.pfDevice).Get(VideoProcAmpProperty.Gain, out value, out flags);
+            int value; CameraControlFlags f; VideoProcAmpFlags g;
+            if (exposure) ((IAMCameraControl)form.m_Previewer.pfDevice).Get(CameraControlProperty.Exposure, out value, out f);
+            else ((IAMVideoProcAmp)form.m_Previewer.pfDevice).Get(VideoProcAmpProperty.Gain, out value, out g);
             return value;
         }
 
@@ -68,13 +64,13 @@ namespace ALVILIO.Tests
                 FormHDR viewport = form.HDRForm;
                 try
                 {
-                    Assert.Equal(-3, cameraExposure(form));
+                    Assert.Equal(-3, camera(form, true));
                     TestProgram.Get<ToolStripButton>(viewport, "toolStripButtonExp1").PerformClick();
-                    Assert.Equal(-6, cameraExposure(form));
+                    Assert.Equal(-6, camera(form, true));
                     TestProgram.Get<ToolStripButton>(settings, "toolStripButtonExp2").PerformClick();
-                    Assert.Equal(-3, cameraExposure(form));
+                    Assert.Equal(-3, camera(form, true));
                     settings.numericUpDownGain1.Value = 60;
-                    Assert.Equal(60, cameraGain(form));
+                    Assert.Equal(60, camera(form, false));
                     settings.numericUpDownGain1.Value = 50;
 
                     viewport.toolStripButtonStart.PerformClick();
@@ -82,9 +78,9 @@ namespace ALVILIO.Tests
                     Assert.True(TestProgram.WaitFor(() => viewport.pictureBox1.Image != null, 15000));
                     Bitmap frame = (Bitmap)viewport.pictureBox1.Image;
                     // Surface palette Maroon→Yellow at the Surface level, Edge palette White→Maroon at the Edge level
-                    Assert.Equal(Color.FromArgb(227, 200, 0).ToArgb(), frame.GetPixel(disc.X, disc.Y).ToArgb());
-                    Assert.Equal(Color.FromArgb(177, 100, 0).ToArgb(), frame.GetPixel(spot.X, spot.Y).ToArgb());
-                    Assert.Equal(Color.FromArgb(176, 95, 95).ToArgb(), frame.GetPixel(prominence.X, prominence.Y).ToArgb());
+                    Assert.Equal(rgb(227, 200, 0), frame.GetPixel(disc.X, disc.Y).ToArgb());
+                    Assert.Equal(rgb(177, 100, 0), frame.GetPixel(spot.X, spot.Y).ToArgb());
+                    Assert.Equal(rgb(176, 95, 95), frame.GetPixel(prominence.X, prominence.Y).ToArgb());
                     Assert.Equal(Color.White.ToArgb(), frame.GetPixel(sky.X, sky.Y).ToArgb());
                     Assert.StartsWith("Frame rate : ", viewport.toolStripStatusLabelFPS.Text);
 
@@ -136,7 +132,7 @@ namespace ALVILIO.Tests
                         Assert.Matches(@"^\d{14}  HDR  \d{6}\.png$", Path.GetFileName(file));
                         using (Bitmap saved = new Bitmap(file))
                         {
-                            Assert.Equal(Color.FromArgb(227, 200, 0).ToArgb(), saved.GetPixel(disc.X, disc.Y).ToArgb());
+                            Assert.Equal(rgb(227, 200, 0), saved.GetPixel(disc.X, disc.Y).ToArgb());
                         }
                     }
                     Assert.Equal("", errors.ToString());
@@ -183,15 +179,15 @@ namespace ALVILIO.Tests
                     Func<Bitmap, int, int, int> red = (b, x, y) => b.GetPixel(x, y).R;
 
                     Bitmap brighter = test(() => settings.numericUpDownBrightness.Value = 30);
-                    Assert.Equal(Color.FromArgb(130, 130, 130).ToArgb(), brighter.GetPixel(10, 30).ToArgb());
-                    Assert.Equal(Color.FromArgb(230, 80, 80).ToArgb(), brighter.GetPixel(10, 70).ToArgb());
+                    Assert.Equal(rgb(130, 130, 130), brighter.GetPixel(10, 30).ToArgb());
+                    Assert.Equal(rgb(230, 80, 80), brighter.GetPixel(10, 70).ToArgb());
                     Bitmap contrast = test(() => settings.numericUpDownContrast.Value = 50);
                     Assert.True(red(contrast, 10, 30) < 100 && red(contrast, 90, 30) > 180);
                     Bitmap inverted = test(() => settings.checkBoxInvert.Checked = true);
-                    Assert.Equal(Color.FromArgb(155, 155, 155).ToArgb(), inverted.GetPixel(10, 30).ToArgb());
-                    Assert.Equal(Color.FromArgb(75, 75, 75).ToArgb(), inverted.GetPixel(90, 30).ToArgb());
+                    Assert.Equal(rgb(155, 155, 155), inverted.GetPixel(10, 30).ToArgb());
+                    Assert.Equal(rgb(75, 75, 75), inverted.GetPixel(90, 30).ToArgb());
                     Bitmap mono = test(() => settings.checkBoxMonochrome.Checked = true);
-                    Assert.Equal(Color.FromArgb(82, 82, 82).ToArgb(), mono.GetPixel(10, 70).ToArgb());
+                    Assert.Equal(rgb(82, 82, 82), mono.GetPixel(10, 70).ToArgb());
                     Bitmap sharp = test(() => settings.checkBoxSharpen.Checked = true);
                     Assert.True(red(sharp, 48, 30) < 100 && red(sharp, 51, 30) > 180);
                     Assert.Equal(100, red(sharp, 10, 30));

@@ -449,7 +449,7 @@ namespace ALVILIO
                 mosaicFolder = createMosaicFolder();
                 if (owner.settingsForm.checkBoxSnapshots.Checked)
                 {
-                    imageFolder = mosaicFolder + @"\Images";
+                    imageFolder = mosaicFolder + @"/Images";
                     System.IO.Directory.CreateDirectory(imageFolder);
                 }
                 mosaicBaseName = "M " + System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString("00") + System.DateTime.Now.Day.ToString("00") + System.DateTime.Now.Hour.ToString("00") + System.DateTime.Now.Minute.ToString("00") + System.DateTime.Now.Second.ToString("00");
@@ -506,16 +506,16 @@ namespace ALVILIO
         {
             try
             {
-                string mosaicFolder = owner.topFolderCapture + @"\Mosaic " + System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString("00") + System.DateTime.Now.Day.ToString("00") + System.DateTime.Now.Hour.ToString("00") + System.DateTime.Now.Minute.ToString("00") + System.DateTime.Now.Second.ToString("00");
+                string mosaicFolder = owner.topFolderCapture + @"/Mosaic " + System.DateTime.Now.Year.ToString() + System.DateTime.Now.Month.ToString("00") + System.DateTime.Now.Day.ToString("00") + System.DateTime.Now.Hour.ToString("00") + System.DateTime.Now.Minute.ToString("00") + System.DateTime.Now.Second.ToString("00");
                 System.IO.Directory.CreateDirectory(mosaicFolder);
                 if (owner.settingsForm.checkBoxVideos.Checked)
                 {
-                    owner.videoFolder = owner.topFolderCapture + @"\Videos";
+                    owner.videoFolder = owner.topFolderCapture + @"/Videos";
                     System.IO.Directory.CreateDirectory(owner.videoFolder);
                 }
                 else
                 {
-                    owner.videoFolder = mosaicFolder + @"\Videos";
+                    owner.videoFolder = mosaicFolder + @"/Videos";
                     System.IO.Directory.CreateDirectory(owner.videoFolder);
                 }
                 return mosaicFolder;
@@ -547,7 +547,7 @@ namespace ALVILIO
                     owner.guideForm.restartGuiding();
                     for (int k = 1; k <= exposureS; k++)
                     {
-                        string mosFile = mosaicFolder + @"\" + mosaicBaseName + " X" + k.ToString() + " preview.png";
+                        string mosFile = mosaicFolder + @"/" + mosaicBaseName + " X" + k.ToString() + " preview.png";
                         mosPrev[k].Save(mosFile, System.Drawing.Imaging.ImageFormat.Png);
                     }
 
@@ -607,7 +607,7 @@ namespace ALVILIO
                             owner.statusMessage("Mosaic capture terminated by user.");
                             for (int k = 1; k <= exposureS; k++)
                             {
-                                string mosFile = mosaicFolder + @"\" + mosaicBaseName + " X" + k.ToString() + " preview.png";
+                                string mosFile = mosaicFolder + @"/" + mosaicBaseName + " X" + k.ToString() + " preview.png";
                                 mosPrev[k].Save(mosFile, System.Drawing.Imaging.ImageFormat.Png);
                             }
                         }
@@ -659,7 +659,7 @@ namespace ALVILIO
                 Bitmap snapShot = (Bitmap)owner.sc.CaptureWindow(owner.pictureBoxVideo.Handle);
                 if (owner.settingsForm.checkBoxSnapshots.Checked == true)
                 {
-                    string snapShotName = imageFolder + @"\" + mosaicBaseName + " X" + exposure.ToString() + " c" + col.ToString("00") + "r" + row.ToString("00") + " .png";
+                    string snapShotName = imageFolder + @"/" + mosaicBaseName + " X" + exposure.ToString() + " c" + col.ToString("00") + "r" + row.ToString("00") + " .png";
                     snapShot.Save(snapShotName, System.Drawing.Imaging.ImageFormat.Png);
                 }
                 drawBitmap(exposure, col, row, snapShot);
@@ -682,7 +682,7 @@ namespace ALVILIO
                 }
                 else
                 {
-                    string videoFile = owner.videoFolder + @"\" + mosaicBaseName + " X" + exposure.ToString() + " c" + col.ToString("00") + "r" + row.ToString("00") + ".avi";
+                    string videoFile = owner.videoFolder + @"/" + mosaicBaseName + " X" + exposure.ToString() + " c" + col.ToString("00") + "r" + row.ToString("00") + ".avi";
                     owner.log("Video folder = " + owner.videoFolder);
                     owner.m_Previewer.SetNextFilename(videoFile);
                     owner.statusMessage("Capturing " + videoFile);
@@ -804,7 +804,7 @@ namespace ALVILIO
                 timerMosaic.Stop();
                 for (int k = 1; k <= exposureS; k++)
                 {
-                    string mosFile = mosaicFolder + @"\" + mosaicBaseName + " X" + k.ToString() + " preview.png";
+                    string mosFile = mosaicFolder + @"/" + mosaicBaseName + " X" + k.ToString() + " preview.png";
                     mosPrev[k].Save(mosFile, System.Drawing.Imaging.ImageFormat.Png);
                 }
                 Thread.Sleep(2000);

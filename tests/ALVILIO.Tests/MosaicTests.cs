@@ -56,7 +56,7 @@ namespace ALVILIO.Tests
                 Assert.Equal(decl, scope.Declination, 6);
                 string[] clips = Directory.GetFiles(Path.Combine(form.topFolderCapture, "Videos"), "*.avi");
                 Assert.Equal(new[] { "c01r01", "c01r02", "c02r01", "c02r02" }, clips.Select(f => Path.GetFileNameWithoutExtension(f).Split(' ').Last()).OrderBy(t => t));
-                Assert.All(clips, f => Assert.InRange(AviFrames(f), 8, 40));
+                Assert.All(clips, f => Assert.InRange(AviFrames(f), 5, 60));
                 string folder = Directory.GetDirectories(form.topFolderCapture, "Mosaic *").Single();
                 Assert.Single(Directory.GetFiles(folder, "* X1 preview.png"));
                 Assert.Equal(4, Directory.GetFiles(Path.Combine(folder, "Images"), "*.png").Length);

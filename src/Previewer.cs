@@ -87,13 +87,15 @@ namespace ALVILIO
             try
             {
                 Bitmap frame = camera.GetFrame();
+                // shown as 32 bpp: libgdiplus draws 24 bpp bitmaps on the X11 screen as black
+                Bitmap shown = new Bitmap(frame);
                 Image old = owner.pictureBoxVideo.Image;
-                owner.pictureBoxVideo.Image = frame;
+                owner.pictureBoxVideo.Image = shown;
                 if (old != null)
                 {
                     old.Dispose();
                 }
-                owner.histogram.showFrame(frame);
+                owner.histogram.showFrame(shown);
                 if (Capturing)
                 {
                     int due = (int)Math.Round((DateTime.Now - captureStart).TotalSeconds * framesPerSecond) + 1;
@@ -103,6 +105,7 @@ namespace ALVILIO
                         framesWritten++;
                     }
                 }
+                frame.Dispose();
             }
             catch (Exception ex)
             {

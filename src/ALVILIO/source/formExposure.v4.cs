@@ -841,7 +841,7 @@ namespace ALVILIO
                 DateTime.Now.Hour.ToString("00") +
                 DateTime.Now.Minute.ToString("00") +
                 DateTime.Now.Second.ToString("00");
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(owner.topFolderCapture + "\\Gain curve " + fileStub + ".txt");
+                System.IO.StreamWriter sw = new System.IO.StreamWriter(owner.topFolderCapture + "/Gain curve " + fileStub + ".txt");
                 String traceLine;
                 switch (camType)
                 {
@@ -908,10 +908,12 @@ namespace ALVILIO
                     }
                     autoExposure = true;
                     autoLevel = owner.histogram.meanRGB;
+                    timer1.Start();
                 }
                 else
                 {
                     autoExposure = false;
+                    timer1.Stop();
                 }
             }
             catch (Exception ex)

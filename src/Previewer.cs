@@ -11,6 +11,7 @@ namespace ALVILIO
     public class Previewer
     {
         private const double framesPerSecond = 10;
+        private static Previewer current;
         private Form1 owner;
         private SimulatedCamera camera;
         private Timer timerFrame;
@@ -31,6 +32,18 @@ namespace ALVILIO
             timerFrame = new Timer();
             timerFrame.Interval = (int)(1000 / framesPerSecond);
             timerFrame.Tick += new EventHandler(timerFrame_Tick);
+            owner.Disposed += new EventHandler(owner_Disposed);
+        }
+
+        /// <summary>
+        /// The main window is gone: stop the video and close any clip.
+        /// </summary>
+        private void owner_Disposed(object sender, EventArgs e)
+        {
+            timerFrame.Stop();
+            timerFrame.Dispose();
+            StopCapture();
+            Selected = false;
         }
 
         /// <summary>
@@ -47,6 +60,7 @@ namespace ALVILIO
                 frameHeight = frame.Height;
             }
             Selected = true;
+            current = this;
             timerFrame.Start();
         }
 
@@ -78,11 +92,29 @@ namespace ALVILIO
             writer = null;
         }
 
+        private void timerFrame_Tick(object sender, EventArgs e)
+        {
+            showFrame();
+        }
+
         /// <summary>
-        /// Show the next frame, hand it to the histogram and, while capturing, to the AVI file
+        /// The previewer whose video this control shows, or null.
+        /// </summary>
+        public static Previewer showing(Control control)
+        {
+            Previewer previewer = current;
+            if (previewer != null && previewer.Selected && previewer.owner.pictureBoxVideo == control)
+            {
+                return previewer;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Show the camera's current frame, hand it to the histogram and, while capturing, to the AVI file
         /// (repeating or dropping frames so that the file keeps its stated frame rate).
         /// </summary>
-        private void timerFrame_Tick(object sender, EventArgs e)
+        public void showFrame()
         {
             try
             {

@@ -24,11 +24,17 @@ namespace ALVILIO
         }
 
         /// <summary>
-        /// What the control with this handle shows now.
+        /// What the control with this handle shows now. The live video box first takes the camera's
+        /// current frame, as a camera's own video window shows it while the program waits.
         /// </summary>
         public Image CaptureWindow(IntPtr handle)
         {
             Control control = Control.FromHandle(handle);
+            Previewer previewer = Previewer.showing(control);
+            if (previewer != null)
+            {
+                previewer.showFrame();
+            }
             Bitmap image = new Bitmap(control.Width, control.Height);
             control.DrawToBitmap(image, new Rectangle(0, 0, control.Width, control.Height));
             return image;

@@ -160,7 +160,7 @@ namespace ALVILIO {
                 createSequenceFolder();
                 sequenceBaseName = owner.videoSettings.textBoxPrefix.Text + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
                 if (owner.settingsForm.checkBoxSnapshots.Checked) {
-                    imageFolder = sequenceFolder + "\\Images";
+                    imageFolder = sequenceFolder + "/Images";
                     Directory.CreateDirectory(imageFolder);
                 }
                 if (checkBoxExposure.Checked) {
@@ -192,15 +192,15 @@ namespace ALVILIO {
         private void createSequenceFolder() {
             try {
                 if (!owner.settingsForm.checkBoxVideos.Checked || owner.settingsForm.checkBoxSnapshots.Checked) {
-                    sequenceFolder = owner.topFolderCapture + "\\Sequence " + (DateTime.Now.Year).ToString() + (DateTime.Now.Month).ToString("00") + (DateTime.Now.Day).ToString("00") + (DateTime.Now.Hour).ToString("00") + (DateTime.Now.Minute).ToString("00") + (DateTime.Now.Second).ToString("00");
+                    sequenceFolder = owner.topFolderCapture + "/Sequence " + (DateTime.Now.Year).ToString() + (DateTime.Now.Month).ToString("00") + (DateTime.Now.Day).ToString("00") + (DateTime.Now.Hour).ToString("00") + (DateTime.Now.Minute).ToString("00") + (DateTime.Now.Second).ToString("00");
                     Directory.CreateDirectory(sequenceFolder);
                 }
                 if (owner.settingsForm.checkBoxVideos.Checked) {
-                    owner.videoFolder = owner.topFolderCapture + "\\Videos";
+                    owner.videoFolder = owner.topFolderCapture + "/Videos";
                     Directory.CreateDirectory(owner.videoFolder);
                 }
                 else {
-                    owner.videoFolder = sequenceFolder + "\\Videos";
+                    owner.videoFolder = sequenceFolder + "/Videos";
                     Directory.CreateDirectory(owner.videoFolder);
                 }
             }
@@ -308,12 +308,12 @@ namespace ALVILIO {
                     owner.exposureForm.loadExposure(exposure);
                 if (checkBoxIndex.Checked)
                 {
-                    fileName = owner.videoFolder + "\\" + sequenceBaseName + " P" + monPoint.ToString() + " X" + exposure.ToString() + " " + clip.ToString("000000") + ".avi";
+                    fileName = owner.videoFolder + "/" + sequenceBaseName + " P" + monPoint.ToString() + " X" + exposure.ToString() + " " + clip.ToString("000000") + ".avi";
                     owner.m_Previewer.SetNextFilename(fileName);
                 }
                 else
                 {
-                    fileName = owner.videoFolder + "\\" + sequenceBaseName + " P" + monPoint.ToString() + " X" + exposure.ToString() + " " + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".avi";
+                    fileName = owner.videoFolder + "/" + sequenceBaseName + " P" + monPoint.ToString() + " X" + exposure.ToString() + " " + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".avi";
                     owner.m_Previewer.SetNextFilename(fileName);
                 }
                 Bitmap image = (Bitmap)owner.sc.CaptureWindow(owner.pictureBoxVideo.Handle);
@@ -321,9 +321,9 @@ namespace ALVILIO {
                 if (owner.settingsForm.checkBoxSnapshots.Checked)
                 {
                     if (checkBoxIndex.Checked)
-                        saveFile = imageFolder + "\\" + sequenceBaseName + " P" + monPoint.ToString() + " X" + exposure.ToString() + " " + clip.ToString("000000") + ".png";
+                        saveFile = imageFolder + "/" + sequenceBaseName + " P" + monPoint.ToString() + " X" + exposure.ToString() + " " + clip.ToString("000000") + ".png";
                     else
-                        saveFile = imageFolder + "\\" + sequenceBaseName + " P" + monPoint.ToString() + " X" + exposure.ToString() + " " + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".png";
+                        saveFile = imageFolder + "/" + sequenceBaseName + " P" + monPoint.ToString() + " X" + exposure.ToString() + " " + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".png";
                     image.Save(saveFile, System.Drawing.Imaging.ImageFormat.Png);
                 }
                 if (checkBoxExposure.Checked && owner.histogram.getMean(image) > (Double)owner.exposureForm.numericUpDownSkipHi.Value)

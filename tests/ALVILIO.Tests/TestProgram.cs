@@ -101,6 +101,7 @@ namespace ALVILIO.Tests
         public static void Stop(Form1 form)
         {
             form.allStop();
+            if (form.scopeForm.scope != null) form.scopeForm.scope.Connected = false;
             foreach (FieldInfo field in typeof(Form1).GetFields())
             {
                 if (field.GetValue(form) is Form tool && !tool.IsDisposed) tool.Dispose();

@@ -20,6 +20,9 @@ namespace ALVILIO.Tests
         private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         private static Thread uiThread;
 
+        /// <summary>While true (the default) Start's timer closes every modal dialog; a test that answers dialogs itself clears it meanwhile.</summary>
+        public static bool CloseDialogs = true;
+
         /// <summary>Run a test body on the program's UI thread.</summary>
         public static void Run(Action body)
         {
@@ -53,6 +56,7 @@ namespace ALVILIO.Tests
             var closer = new System.Windows.Forms.Timer { Interval = 200 };
             closer.Tick += (s, e) =>
             {
+                if (!CloseDialogs) return;
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.Close();
             };
             closer.Start();

@@ -85,6 +85,7 @@ namespace ALVILIO
                 firstSettingsLoad = true;
                 settingsForm = new SettingsForm(this);
                 firstSettingsLoad = false;
+                toolStripStatusLabelCores.Text = settingsForm.numericUpDownCores.Value.ToString() + " of " + Environment.ProcessorCount;
                 if (settingsForm.checkBoxLog.Checked)
                 {
                     toolStripButtonLog_Click(this, null);

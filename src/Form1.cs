@@ -217,7 +217,7 @@ namespace ALVILIO
         }
 
         /// <summary>
-        /// Start the log (with a dump of the settings), or stop it when it runs.
+        /// Start a new log (with a dump of the settings); a log that runs is closed first.
         /// </summary>
         public void toolStripButtonLog_Click(object sender, EventArgs e)
         {
@@ -225,11 +225,8 @@ namespace ALVILIO
             {
                 if (logging)
                 {
-                    log("Log stopped.");
                     logging = false;
                     logFile.Close();
-                    statusMessage("Log stopped.");
-                    return;
                 }
                 string name = Path.Combine(userFilePath, "DSSR_Log " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt");
                 logFile = new StreamWriter(name, true);

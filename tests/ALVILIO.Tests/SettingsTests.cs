@@ -146,6 +146,8 @@ namespace ALVILIO.Tests
                     Assert.Equal(new Point(321, 123), form.scopeForm.Location);
                     Assert.True(form.logging);
                     string log = Directory.GetFiles(form.userFilePath, "DSSR_Log *.txt").Single();
+                    form.toolStripButtonLog.PerformClick();
+                    Assert.True(form.logging);
                     form.toolStripButtonGuide.PerformClick();
                     TestProgram.Pump(50);
                     Assert.True(form.guideForm.Visible);

@@ -182,12 +182,12 @@ namespace ALVILIO.Tests
                     Assert.Equal(3, form.mosaicSettings.numericUpDownMosaics.Value);
                     Assert.Equal("mine", form.toolStripStatusLabelSettings.Text);
 
-                    // line 34 (clips) is kept, line 45 (mosaic overlap H) does not parse: the mosaics count (line 40) is read, later lines are not
+                    // line 45 (mosaic overlap V) does not parse: clips (line 34) and mosaics (line 40) are read, video length (line 46) is not
                     string[] lines = File.ReadAllLines(mine);
                     lines[33] = "20";
                     lines[39] = "2";
                     lines[44] = "ten";
-                    lines[46] = "9";
+                    lines[45] = "9";
                     File.WriteAllLines(mine, lines);
                     dialogs.Answers.Enqueue(fileName(mine, "Open"));
                     click(form.settingsForm, "toolStripButtonLoad_Click");

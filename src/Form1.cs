@@ -87,6 +87,7 @@ namespace ALVILIO
                 firstSettingsLoad = true;
                 settingsForm = new SettingsForm(this);
                 firstSettingsLoad = false;
+                toolStripStatusLabelCores.Text = settingsForm.numericUpDownCores.Value.ToString() + " of " + Environment.ProcessorCount;
                 if (settingsForm.checkBoxLog.Checked)
                 {
                     toolStripButtonLog_Click(this, null);
@@ -218,7 +219,7 @@ namespace ALVILIO
         }
 
         /// <summary>
-        /// Start the log (with a dump of the settings), or stop it when it runs.
+        /// Start a new log (with a dump of the settings); a log that runs is closed first.
         /// </summary>
         public void toolStripButtonLog_Click(object sender, EventArgs e)
         {
@@ -226,11 +227,8 @@ namespace ALVILIO
             {
                 if (logging)
                 {
-                    log("Log stopped.");
                     logging = false;
                     logFile.Close();
-                    statusMessage("Log stopped.");
-                    return;
                 }
                 string name = Path.Combine(userFilePath, "DSSR_Log " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt");
                 logFile = new StreamWriter(name, true);

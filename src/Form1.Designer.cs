@@ -72,7 +72,7 @@ namespace ALVILIO
             this.toolStripButtonSTOP});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";
-            this.toolStrip1.Size = new System.Drawing.Size(984, 25);
+            this.toolStrip1.Size = new System.Drawing.Size(1100, 25);
             this.toolStrip1.TabIndex = 0;
             this.toolStrip1.Text = "toolStrip1";
             // 
@@ -202,7 +202,7 @@ namespace ALVILIO
             this.toolStripProgressBar1});
             this.statusStrip1.Location = new System.Drawing.Point(0, 539);
             this.statusStrip1.Name = "statusStrip1";
-            this.statusStrip1.Size = new System.Drawing.Size(984, 22);
+            this.statusStrip1.Size = new System.Drawing.Size(1100, 22);
             this.statusStrip1.TabIndex = 1;
             // 
             // statusLabel
@@ -255,7 +255,7 @@ namespace ALVILIO
             this.panelVideo.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelVideo.Location = new System.Drawing.Point(0, 25);
             this.panelVideo.Name = "panelVideo";
-            this.panelVideo.Size = new System.Drawing.Size(984, 514);
+            this.panelVideo.Size = new System.Drawing.Size(1100, 514);
             this.panelVideo.TabIndex = 2;
             // 
             // pictureBoxVideo
@@ -277,7 +277,7 @@ namespace ALVILIO
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(984, 561);
+            this.ClientSize = new System.Drawing.Size(1100, 561);
             this.Controls.Add(this.panelVideo);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.toolStrip1);

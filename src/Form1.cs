@@ -56,6 +56,8 @@ namespace ALVILIO
         public Form1()
         {
             InitializeComponent();
+            // Mono under Xvfb leaves double-buffered pictures off the screen; the guiders capture the screen
+            typeof(Control).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(pictureBoxVideo, false);
             try
             {
                 userFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "ALVILIO");

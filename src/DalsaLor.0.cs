@@ -1237,7 +1237,7 @@ namespace ALVILIO {
                     double rH1 = (double)numericUpDownMaxRate.Value * flipH * aggressionH;
                     double rV1 = (double)numericUpDownMaxRate.Value * flipV * aggressionV;
                     rateV = rateVI;
-                    setRateH();
+                    setRateV();
                     if ((meanDeltaX < 0) && targetFound) {
                         this.Text = "Making horizontal corrections";
                         rateH = rateHI + rH1;

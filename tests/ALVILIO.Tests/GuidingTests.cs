@@ -1,0 +1,174 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AForge.Imaging;
+using ASCOM.DeviceInterface;
+using DirectShowLib;
+using Xunit;
+
+namespace ALVILIO.Tests
+{
+    public class GuidingTests
+    {
+        /// <summary>The program with the stand-in camera running and GuideForm2 shown by the main window's Guide button.</summary>
+        private static Form1 startGuider(StringWriter errors)
+        {
+            Form1 form = TestProgram.Start(errors);
+            form.toolStripComboBoxCamera.SelectedIndex = 0;
+            TestProgram.Call(form, "toolStripButtonGuide_Click", form, EventArgs.Empty);
+            GuideForm2 guider = form.guideForm2;
+            guider.numericUpDownTimer.Value = 0.2m;
+            guider.numericUpDownDrift.Value = 30;
+            TestProgram.Pump(500);
+            return form;
+        }
+
+        private static void chooseMount(Form1 form)
+        {
+            TestProgram.Call(form.scopeForm, "toolStripButtonChoose_Click", form.scopeForm, EventArgs.Empty);
+        }
+
+        /// <summary>"Target", then a click in the loupe on the big sunspot of the live video.</summary>
+        private static void chooseTarget(Form1 form)
+        {
+            GuideForm2 guider = form.guideForm2;
+            TestProgram.Call(guider, "toolStripButtonChooser_Click", guider, EventArgs.Empty);
+            TestProgram.Pump(200);
+            Point spot = form.pictureBoxVideo.PointToScreen(new Point(200, 170));
+            TestProgram.Call(guider.loupe2, "pictureBoxScreen_MouseDown", guider.loupe2, new MouseEventArgs(MouseButtons.Left, 1, spot.X, spot.Y, 0));
+            Assert.Equal(spot, new Point(guider.xOriginal, guider.yOriginal));
+        }
+
+        private static string statusText(Form1 form)
+        {
+            return TestProgram.Get<StatusStrip>(form, "statusStrip1").Items["statusLabel"].Text;
+        }
+
+        [Fact]
+        public void PulseGuidingBringsAPushedTargetBackAndSmartTrakKeepsPulsingWhenItIsLost()
+        {
+            TestProgram.Run(() =>
+            {
+                StringWriter errors = new StringWriter();
+                Form1 form = startGuider(errors);
+                GuideForm2 guider = form.guideForm2;
+                chooseMount(form);
+                form.scopeForm.scope.Tracking = true;
+                SimulatedCamera camera = (SimulatedCamera)form.m_Previewer.pfDevice;
+                chooseTarget(form);
+                PointF start = camera.GetShift();
+                TestProgram.Call(guider.loupe2, "toolStripButtonGuide_Click", guider.loupe2, EventArgs.Empty);
+                Assert.False(guider.loupe2.Visible);
+                Assert.StartsWith("Guiding started on target centre", statusText(form));
+                Assert.True(TestProgram.WaitFor(() => guider.sampleTime.Count > 0, 10000));
+
+                // push the mount off: the target moves left and up on the screen
+                form.scopeForm.scope.PulseGuide(GuideDirections.guideWest, 2000);
+                form.scopeForm.scope.PulseGuide(GuideDirections.guideNorth, 2000);
+                string pulsesH = "", pulsesV = "";
+                Func<PointF> offset = () => { PointF s = camera.GetShift(); return new PointF(s.X - start.X, s.Y - start.Y); };
+                Assert.True(TestProgram.WaitFor(() =>
+                {
+                    pulsesH += guider.StatusLabelPX.Text + " ";
+                    pulsesV += guider.StatusLabelPY.Text + " ";
+                    PointF d = offset();
+                    return Math.Abs(d.X) > 5 || Math.Abs(d.Y) > 5;
+                }, 5000));
+                Assert.True(TestProgram.WaitFor(() =>
+                {
+                    pulsesH += guider.StatusLabelPX.Text + " ";
+                    pulsesV += guider.StatusLabelPY.Text + " ";
+                    PointF d = offset();
+                    return !form.scopeForm.scope.IsPulseGuiding && Math.Abs(d.X) <= 2 && Math.Abs(d.Y) <= 2;
+                }, 20000), "offset " + offset() + " " + errors);
+                Assert.Contains("E:", pulsesH);
+                Assert.Contains("S:", pulsesV);
+                Assert.StartsWith("Sim: ", guider.toolStripStatusLabelSimilarity.Text);
+                Assert.StartsWith("Levels: ", guider.StatusLabelLevels.Text);
+                Assert.StartsWith("mDH = ", guider.StatusLabelMDX.Text);
+                Assert.True(guider.meanDH.Count > 2 && guider.meanDH.Max() > 3 && guider.meanDV.Max() > 3);
+
+                // lose the target: SmartTrak keeps pulsing at the learned rate
+                guider.checkBoxSmartTrak.Checked = true;
+                form.scopeForm.scope.SlewToCoordinates(form.scopeForm.scope.RightAscension + 0.01, form.scopeForm.scope.Declination);
+                Assert.True(TestProgram.WaitFor(() => guider.Text == "Target lost - SmartTracking", 10000));
+                Assert.Equal("No match (M)", guider.toolStripStatusLabelSimilarity.Text);
+                PointF lost = camera.GetShift();
+                Assert.True(TestProgram.WaitFor(() => camera.GetShift().X > lost.X + 1, 10000), "SmartTrak did not pulse East");
+
+                guider.toolStripButtonStopGuiding_Click(guider, EventArgs.Empty);
+                Assert.Equal("Guiding stopped by user.", guider.Text);
+                Assert.False(form.guiding);
+                Assert.Equal("Stopped", form.ezyTrakForm.Text);
+                TestProgram.Stop(form);
+            });
+        }
+
+        [Fact]
+        public void GuidingIsRefusedWithoutAMountOrWithTrackingOff()
+        {
+            TestProgram.Run(() =>
+            {
+                Form1 form = startGuider(null);
+                GuideForm2 guider = form.guideForm2;
+                chooseTarget(form);
+                TestProgram.Call(guider.loupe2, "toolStripButtonGuide_Click", guider.loupe2, EventArgs.Empty);
+                Assert.Equal("No telescope has been selected.", statusText(form));
+                chooseMount(form);
+                TestProgram.Call(guider.loupe2, "toolStripButtonGuide_Click", guider.loupe2, EventArgs.Empty);
+                Assert.Equal("Please turn on scope tracking first.", statusText(form));
+                TestProgram.Pump(500);
+                Assert.Empty(guider.sampleTime);
+                TestProgram.Stop(form);
+            });
+        }
+
+        [Fact]
+        public void MonitoringSamplesTheTargetWithoutAMount()
+        {
+            TestProgram.Run(() =>
+            {
+                StringWriter errors = new StringWriter();
+                Form1 form = startGuider(errors);
+                GuideForm2 guider = form.guideForm2;
+                form.settingsForm.numericUpDownCores.Value = 2;
+                chooseTarget(form);
+                TestProgram.Call(guider.loupe2, "toolStripButtonMonitor_Click", guider.loupe2, EventArgs.Empty);
+                Assert.Equal("Monitoring", form.ezyTrakForm.Text);
+                Assert.True(TestProgram.WaitFor(() => guider.sampleTime.Count >= 2, 10000));
+                Assert.Equal(0, guider.meanDH.Last());
+                Assert.True(guider.meanSimilarity0Q.Last() > 0.99);
+                Assert.StartsWith("Paused for 0.2 seconds between samples - monitoring", guider.Text);
+                guider.toolStripButtonStopGuiding_Click(guider, EventArgs.Empty);
+                Assert.Equal("Monitoring stopped.", statusText(form));
+                Assert.Equal("", errors.ToString());
+                TestProgram.Stop(form);
+            });
+        }
+
+        /// <summary>A noise image with the template cut out at a known place.</summary>
+        [Fact]
+        public void TemplateMatchingFindsAKnownOffsetWithOneAndSeveralCores()
+        {
+            Random random = new Random(7);
+            Bitmap image = new Bitmap(160, 120, PixelFormat.Format24bppRgb);
+            for (int y = 0; y < image.Height; y++)
+                for (int x = 0; x < image.Width; x++)
+                    image.SetPixel(x, y, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+            Bitmap template = image.Clone(new Rectangle(70, 45, 20, 16), image.PixelFormat);
+            Rectangle zone = new Rectangle(50, 30, 60, 50);
+            TemplateMatch[] single = new ExhaustiveTemplateMatching(0.5f).ProcessImage(image, template, zone);
+            foreach (int cores in new[] { 1, 2, 3, 7 })
+            {
+                TemplateMatch[] multi = new myTemplateMatch(0.5f).ProcessImage(image, template, zone, cores);
+                Assert.Equal(new Rectangle(70, 45, 20, 16), multi[0].Rectangle);
+                Assert.Equal(1f, multi[0].Similarity);
+                Assert.Equal(single.Select(m => m.Rectangle + " " + m.Similarity), multi.Select(m => m.Rectangle + " " + m.Similarity));
+            }
+            Assert.True(single.Length > 100);
+        }
+    }
+}

@@ -13,6 +13,7 @@ namespace ALVILIO
 
         public float similarity;
         public float similarity2;
+        private Rectangle normalBounds;
 
         public EzyTrakForm(Form1 Form1)
         {
@@ -34,7 +35,22 @@ namespace ALVILIO
                 double margin = (double)guider.numericUpDownDrift.Value;
                 bool inside = Math.Abs(guider.meanDeltaX) <= margin && Math.Abs(guider.meanDeltaY) <= margin;
                 labelDrift.ForeColor = inside ? Color.Lime : Color.Red;
-                WindowState = guider.checkBoxFullScreen.Checked ? FormWindowState.Maximized : FormWindowState.Normal;
+                bool fullScreen = guider.checkBoxFullScreen.Checked;
+                if (fullScreen != (FormBorderStyle == FormBorderStyle.None))
+                {
+                    // full screen without relying on a window manager's maximise
+                    if (fullScreen)
+                    {
+                        normalBounds = Bounds;
+                        FormBorderStyle = FormBorderStyle.None;
+                        Bounds = Screen.FromControl(this).Bounds;
+                    }
+                    else
+                    {
+                        FormBorderStyle = FormBorderStyle.Sizable;
+                        Bounds = normalBounds;
+                    }
+                }
             }
             catch (Exception ex)
             {

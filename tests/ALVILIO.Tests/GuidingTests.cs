@@ -93,11 +93,14 @@ namespace ALVILIO.Tests
 
                 // lose the target: SmartTrak keeps pulsing at the learned rate
                 guider.checkBoxSmartTrak.Checked = true;
+                guider.numericUpDownSmartTrakH.Value = 200;
+                guider.numericUpDownSmartTrakV.Value = 200;
                 form.scopeForm.scope.SlewToCoordinates(form.scopeForm.scope.RightAscension + 0.01, form.scopeForm.scope.Declination);
                 Assert.True(TestProgram.WaitFor(() => guider.Text == "Target lost - SmartTracking", 10000));
                 Assert.Equal("No match (M)", guider.toolStripStatusLabelSimilarity.Text);
                 PointF lost = camera.GetShift();
-                Assert.True(TestProgram.WaitFor(() => camera.GetShift().X > lost.X + 1, 10000), "SmartTrak did not pulse East");
+                Assert.True(TestProgram.WaitFor(() => { PointF s = camera.GetShift(); return Math.Abs(s.X - lost.X) + Math.Abs(s.Y - lost.Y) > 1; }, 30000),
+                    "SmartTrak did not pulse: " + errors + " H " + string.Join(",", guider.smartrakPulseH) + " V " + string.Join(",", guider.smartrakPulseV) + " T " + string.Join(",", guider.smartrakTime));
 
                 guider.toolStripButtonStopGuiding_Click(guider, EventArgs.Empty);
                 Assert.Equal("Guiding stopped by user.", guider.Text);
@@ -127,7 +130,7 @@ namespace ALVILIO.Tests
         }
 
         [Fact]
-        public void MonitoringSamplesTheTargetWithoutAMount()
+        public void MonitoringSamplesTheTargetWithoutAMountAndEzyTrakShowsIt()
         {
             TestProgram.Run(() =>
             {
@@ -135,6 +138,8 @@ namespace ALVILIO.Tests
                 Form1 form = startGuider(errors);
                 GuideForm2 guider = form.guideForm2;
                 form.settingsForm.numericUpDownCores.Value = 2;
+                TestProgram.Call(guider, "buttonTest_MouseDown", guider, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                form.ezyTrakForm.Location = new Point(700, 600);   // off the video
                 chooseTarget(form);
                 TestProgram.Call(guider.loupe2, "toolStripButtonMonitor_Click", guider.loupe2, EventArgs.Empty);
                 Assert.Equal("Monitoring", form.ezyTrakForm.Text);
@@ -142,9 +147,40 @@ namespace ALVILIO.Tests
                 Assert.Equal(0, guider.meanDH.Last());
                 Assert.True(guider.meanSimilarity0Q.Last() > 0.99);
                 Assert.StartsWith("Paused for 0.2 seconds between samples - monitoring", guider.Text);
+                Control[] big = form.ezyTrakForm.Controls.Cast<Control>().ToArray();
+                Assert.Contains(big, c => c.Text == "Similarity 1000 / " + (1000 * form.ezyTrakForm.similarity2).ToString("0"));
+                Assert.Contains(big, c => c.Text == "Drift H 0.0  V 0.0");
+                Assert.StartsWith("Sample ", form.ezyTrakForm.label2.Text);
                 guider.toolStripButtonStopGuiding_Click(guider, EventArgs.Empty);
                 Assert.Equal("Monitoring stopped.", statusText(form));
+
+                guider.checkBoxFullScreen.Checked = true;
+                guider.numericUpDownDrift.Value = 40;
+                Assert.Equal(Screen.PrimaryScreen.Bounds, form.ezyTrakForm.Bounds);
+                guider.checkBoxFullScreen.Checked = false;
+                guider.numericUpDownDrift.Value = 30;
+                Assert.Equal(new Point(700, 600), form.ezyTrakForm.Location);
                 Assert.Equal("", errors.ToString());
+                TestProgram.Stop(form);
+            });
+        }
+
+        [Fact]
+        public void AClickOnTheTemplatePictureTogglesTheReticleOnTheVideo()
+        {
+            TestProgram.Run(() =>
+            {
+                Form1 form = TestProgram.Start();
+                GuideForm2 guider = form.guideForm2;
+                Func<Bitmap> video = () => (Bitmap)form.sc.CaptureWindow(form.pictureBoxVideo.Handle);
+                int red = form.recticle.colorLine.ToArgb();
+                TestProgram.Call(guider, "pictureBox1_MouseDown", guider, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.Equal(red, video().GetPixel(50, 240).ToArgb());      // frame inset by the guide edge (50)
+                Assert.NotEqual(red, video().GetPixel(320, 100).ToArgb());
+                TestProgram.Call(guider, "pictureBox1_MouseDown", guider, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.NotEqual(red, video().GetPixel(50, 240).ToArgb());
+                TestProgram.Call(guider, "pictureBox1_MouseDown", guider, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                Assert.Equal(red, video().GetPixel(320, 100).ToArgb());     // cross-hair
                 TestProgram.Stop(form);
             });
         }

@@ -44,7 +44,7 @@ namespace ALVILIO.Tests
 
         private static string statusText(Form1 form)
         {
-            return TestProgram.Get<StatusStrip>(form, "statusStrip1").Items["statusLabel"].Text;
+            return form.statusLabel.Text;
         }
 
         [Fact]

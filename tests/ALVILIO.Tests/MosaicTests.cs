@@ -60,8 +60,10 @@ namespace ALVILIO.Tests
                 string folder = Directory.GetDirectories(form.topFolderCapture, "Mosaic *").Single();
                 Assert.Single(Directory.GetFiles(folder, "* X1 preview.png"));
                 Assert.Equal(4, Directory.GetFiles(Path.Combine(folder, "Images"), "*.png").Length);
-                form.toolStripButtonLog_Click(null, EventArgs.Empty);
-                string[] slews = File.ReadAllLines(Directory.GetFiles(form.userFilePath, "DSSR_Log*").Single())
+                string log;
+                using (StreamReader reader = new StreamReader(new FileStream(Directory.GetFiles(form.userFilePath, "DSSR_Log*").Single(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    log = reader.ReadToEnd();
+                string[] slews = log.Split('\n')
                     .Where(l => l.Contains("Tile centre drift = ")).Select(l => l.Split('=')[1]).ToArray();
                 Assert.Equal(4, slews.Distinct().Count());
                 foreach (double[] at in slews.Select(slew => slew.Split(',').Select(double.Parse).ToArray()))

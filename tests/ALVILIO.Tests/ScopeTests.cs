@@ -107,8 +107,9 @@ namespace ALVILIO.Tests
                 Assert.Equal("Please turn on logging first.", Status(form));
                 form.toolStripButtonLog_Click(null, EventArgs.Empty);
                 TestProgram.Call(s, "toolStripButtonDiagnose_Click", null, EventArgs.Empty);
-                form.toolStripButtonLog_Click(null, EventArgs.Empty);
-                string log = File.ReadAllText(Directory.GetFiles(form.userFilePath, "DSSR_Log*").Single());
+                string log;
+                using (StreamReader reader = new StreamReader(new FileStream(Directory.GetFiles(form.userFilePath, "DSSR_Log*").Single(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    log = reader.ReadToEnd();
                 int start = log.IndexOf("Start of scope parameters."), end = log.IndexOf("End of scope parameters.");
                 Assert.True(start > 0 && end > start);
                 Assert.Contains("SiteLatitude = 51.4778", log.Substring(start, end - start));

@@ -11,7 +11,6 @@ namespace ALVILIO
     public class Previewer
     {
         private const double framesPerSecond = 10;
-        private static Previewer current;
         private Form1 owner;
         private SimulatedCamera camera;
         private Timer timerFrame;
@@ -60,7 +59,6 @@ namespace ALVILIO
                 frameHeight = frame.Height;
             }
             Selected = true;
-            current = this;
             timerFrame.Start();
         }
 
@@ -95,19 +93,6 @@ namespace ALVILIO
         private void timerFrame_Tick(object sender, EventArgs e)
         {
             showFrame();
-        }
-
-        /// <summary>
-        /// The previewer whose video this control shows, or null.
-        /// </summary>
-        public static Previewer showing(Control control)
-        {
-            Previewer previewer = current;
-            if (previewer != null && previewer.Selected && previewer.owner.pictureBoxVideo == control)
-            {
-                return previewer;
-            }
-            return null;
         }
 
         /// <summary>

@@ -30,10 +30,10 @@ namespace ALVILIO
         public Image CaptureWindow(IntPtr handle)
         {
             Control control = Control.FromHandle(handle);
-            Previewer previewer = Previewer.showing(control);
-            if (previewer != null)
+            Form1 main = control.FindForm() as Form1;
+            if (main != null && control == main.pictureBoxVideo && main.m_Previewer.Selected)
             {
-                previewer.showFrame();
+                main.m_Previewer.showFrame();
             }
             Bitmap image = new Bitmap(control.Width, control.Height);
             control.DrawToBitmap(image, new Rectangle(0, 0, control.Width, control.Height));

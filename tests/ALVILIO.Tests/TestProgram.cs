@@ -111,6 +111,8 @@ namespace ALVILIO.Tests
                 if (field.GetValue(form) is Form tool && !tool.IsDisposed) tool.Dispose();
             }
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            form.guideForm2.loupe2.Dispose();
+            form.guideForm.loupe.Dispose();
             form.Dispose();
             Pump(100);
         }

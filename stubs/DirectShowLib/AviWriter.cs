@@ -38,11 +38,6 @@ namespace DirectShowLib
             WriteHeaders();
         }
 
-        public string FileName { get { return path; } }
-        public int Width { get { return width; } }
-        public int Height { get { return height; } }
-        public double FramesPerSecond { get { return fps; } }
-        public int FrameCount { get { lock (sync) return offsets.Count; } }
 
         void Fourcc(string s) { w.Write(Encoding.ASCII.GetBytes(s)); }
         long BeginChunk(string id) { Fourcc(id); long p = fs.Position; w.Write(0); return p; }   // returns size slot

@@ -12,7 +12,7 @@ namespace DirectShowLib
 
     public class DsDevice
     {
-        public const string SimulatedCameraName = "ALVILIO Simulated Camera";
+        internal const string SimulatedCameraName = "ALVILIO Simulated Camera";
 
         DsDevice(string name, SimulatedCamera camera) { Name = name; Mon = camera; }
 
@@ -30,6 +30,5 @@ namespace DirectShowLib
             return new[] { new DsDevice(SimulatedCameraName, new SimulatedCamera()) };
         }
 
-        public override string ToString() { return Name; }
     }
 }

@@ -12,9 +12,9 @@ namespace DirectShowLib
 {
     public class SimulatedCamera : IAMCameraControl, IAMVideoProcAmp, IKsPropertySet
     {
-        public const int FrameWidth = 640, FrameHeight = 480;
-        public const double PixelsPerDegree = 3200.0;   // 640 px / 0.200 deg = 480 px / 0.150 deg
-        public const string SkyVariable = "ALVILIO_SKY";
+        internal const int FrameWidth = 640, FrameHeight = 480;
+        internal const double PixelsPerDegree = 3200.0;   // 640 px / 0.200 deg = 480 px / 0.150 deg
+        internal const string SkyVariable = "ALVILIO_SKY";
 
         const int S_OK = 0;
         const int E_INVALIDARG = unchecked((int)0x80070057);
@@ -39,8 +39,6 @@ namespace DirectShowLib
         /// <summary>A camera at default settings; the sky picture starts loading in the background.</summary>
         public SimulatedCamera() { System.Threading.ThreadPool.QueueUserWorkItem(_ => SkyPicture.Current()); }
 
-        public int Width { get { return FrameWidth; } }
-        public int Height { get { return FrameHeight; } }
 
         // ---- IAMCameraControl ----
         Setting Find(CameraControlProperty p) { return p == CameraControlProperty.Exposure ? exposure : null; }

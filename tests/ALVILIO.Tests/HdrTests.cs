@@ -26,7 +26,7 @@ namespace ALVILIO.Tests
                 g.FillRectangle(new SolidBrush(Color.FromArgb(20, 20, 20)), 150, 280, 50, 40);
                 picture.Save(file, ImageFormat.Png);
             }
-            Environment.SetEnvironmentVariable(SimulatedCamera.SkyVariable, file);
+            Environment.SetEnvironmentVariable("ALVILIO_SKY", file);
             Form1 form = TestProgram.Start(errors);
             form.toolStripComboBoxCamera.SelectedIndex = 0;
             form.toolStripButtonHDR.PerformClick();
@@ -39,8 +39,8 @@ namespace ALVILIO.Tests
         static void stop(Form1 form)
         {
             TestProgram.Stop(form);
-            File.Delete(Environment.GetEnvironmentVariable(SimulatedCamera.SkyVariable));
-            Environment.SetEnvironmentVariable(SimulatedCamera.SkyVariable, null);
+            File.Delete(Environment.GetEnvironmentVariable("ALVILIO_SKY"));
+            Environment.SetEnvironmentVariable("ALVILIO_SKY", null);
         }
 
         static int rgb(int r, int g, int b) { return Color.FromArgb(r, g, b).ToArgb(); }

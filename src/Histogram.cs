@@ -40,6 +40,9 @@ namespace ALVILIO
             meanRGB = countLevels(frame, counts);
             levels = counts;
             labelMean.Text = "Mean " + meanRGB.ToString("0.0");
+            owner.exposureForm.toolStripProgressBarLevel.Value = (int)meanRGB;
+            owner.videoSettings.toolStripProgressBarLevel.Value = (int)meanRGB;
+            owner.mosaicSettings.toolStripProgressBarLevel.Value = (int)meanRGB;
             if (Visible)
             {
                 pictureBoxHistogram.Invalidate();

@@ -77,6 +77,7 @@ namespace ALVILIO.Tests
                 double level = form.histogram.meanRGB;
                 fe.numericUpDownExposure.Value = -7;
                 Assert.True(TestProgram.WaitFor(() => Math.Abs(form.histogram.meanRGB - level / 2) < 2, 3000), "half the light: " + form.histogram.meanRGB);
+                Assert.Equal((int)form.histogram.meanRGB, fe.toolStripProgressBarLevel.Value);
                 level = form.histogram.meanRGB;
                 fe.numericUpDownExposure.UpButton();
                 Assert.Equal(-6, cameraSettings(form)[0]);

@@ -126,6 +126,7 @@ namespace ALVILIO.Tests
                     string scale = form.histogram.toolStripButtonTest.Text;
                     form.scopeForm.Show();
                     form.scopeForm.Location = new Point(321, 123);
+                    form.Bounds = new Rectangle(10, 20, 1150, 620);
                     form.settingsForm.numericUpDownGuider.Value = 1;
                     form.settingsForm.checkBoxCapture.Checked = false;
                     form.settingsForm.checkBoxLog.Checked = true;
@@ -144,6 +145,7 @@ namespace ALVILIO.Tests
                     Assert.Equal(scale, form.histogram.toolStripButtonTest.Text);
                     Assert.True(form.scopeForm.Visible);
                     Assert.Equal(new Point(321, 123), form.scopeForm.Location);
+                    Assert.Equal(new Rectangle(10, 20, 1150, 620), form.Bounds);
                     Assert.True(form.logging);
                     string log = Directory.GetFiles(form.userFilePath, "DSSR_Log *.txt").Single();
                     form.toolStripButtonLog.PerformClick();

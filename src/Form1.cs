@@ -281,6 +281,10 @@ namespace ALVILIO
                 {
                     return;
                 }
+                while (File.Exists(Path.Combine(topFolderCapture, "Screenshot " + screenshot.ToString("0000") + ".png")))
+                {
+                    screenshot++;
+                }
                 using (Image shot = sc.CaptureWindow(pictureBoxVideo.Handle))
                 {
                     shot.Save(Path.Combine(topFolderCapture, "Screenshot " + screenshot.ToString("0000") + ".png"), ImageFormat.Png);

@@ -239,13 +239,14 @@ namespace ALVILIO.Tests
                     Form1 form = TestProgram.Start(errors);
                     string folder = Path.Combine(form.userFilePath, "Captures");
                     Directory.CreateDirectory(folder);
-                    dialogs.Answers.Enqueue(f =>
+                    Action<Form> captures = f =>
                     {
                         TreeView tree = (TreeView)find(f, c => c is TreeView);
                         tree.SelectedNode.Expand();
                         tree.SelectedNode = tree.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "Captures");
                         press("OK")(f);
-                    });
+                    };
+                    dialogs.Answers.Enqueue(captures);
                     form.screenshot = 5;
                     click(form.settingsForm, "toolStripButtonFolder_Click");
                     Assert.Equal(folder, form.topFolderCapture);
@@ -268,6 +269,19 @@ namespace ALVILIO.Tests
                         Assert.Equal(new Size(640, 480), shot.Size);
                         Assert.Contains(Enumerable.Range(0, 48), i => shot.GetPixel(320, 10 * i).R > 128);
                     }
+
+                    // restarted on the same folder (the start's folder dialog), numbering begins at one again: the new shots follow the earlier ones
+                    DateTime earlier = new DateTime(2000, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+                    File.SetLastWriteTimeUtc(first, earlier);
+                    dialogs.Answers.Enqueue(captures);
+                    form = restart(form, errors);
+                    Assert.Equal(folder, form.topFolderCapture);
+                    string next = Path.Combine(folder, "Screenshot " + (Directory.GetFiles(folder).Length + 1).ToString("0000") + ".png");
+                    form.settingsForm.numericUpDownScreenSave.Value = 0.25m;
+                    form.toolStripComboBoxCamera.SelectedIndex = 0;
+                    Assert.True(TestProgram.WaitFor(() => File.Exists(next), 5000));
+                    stopVideo(form);
+                    Assert.Equal(earlier, File.GetLastWriteTimeUtc(first));
                     TestProgram.Stop(form);
                 }
                 Assert.Equal("", errors.ToString());

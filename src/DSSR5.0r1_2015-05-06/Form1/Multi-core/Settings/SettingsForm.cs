@@ -341,11 +341,12 @@ namespace ALVILIO
                owner.zoom = float.Parse(sr.ReadLine());
                owner.updateGUI();
                sr.ReadLine();
-               if (sr.ReadLine() == "Maximized")
+               string windowState = sr.ReadLine();
+               if (windowState == "Maximized")
                {
                   owner.WindowState = FormWindowState.Maximized;
                }
-               else
+               else if (windowState == "Normal")
                {
                   owner.WindowState = FormWindowState.Normal;
                   owner.Left = int.Parse(sr.ReadLine());

@@ -595,9 +595,11 @@ namespace ALVILIO
             if (dialog.ShowDialog() == DialogResult.Cancel)
             {
                owner.errorMessage("User did not select file.");
+               dialog.Dispose();
                return;
             }
             String settingsFile = dialog.FileName;
+            dialog.Dispose();
             loadSettingsFile(settingsFile);
             owner.log("Loaded settings from: " + settingsFile);
          }
@@ -625,9 +627,11 @@ namespace ALVILIO
             if (dialog.ShowDialog() == DialogResult.Cancel)
             {
                owner.errorMessage("User did not select file.");
+               dialog.Dispose();
                return;
             }
             String settingsFile = dialog.FileName;
+            dialog.Dispose();
             saveSettingsFile(settingsFile, false);
             owner.statusMessage("Saved current settings at: " + settingsFile);
          }

@@ -57,7 +57,8 @@ namespace ALVILIO
       /// This subroutine saves a settings file.
       /// </summary>
       /// <param name="settingsFile">The settings file to write to.</param>
-      public void saveSettingsFile(String settingsFile, bool append)
+      /// <returns>True when the settings were written.</returns>
+      public bool saveSettingsFile(String settingsFile, bool append)
       {
          try
          {
@@ -261,11 +262,13 @@ namespace ALVILIO
             {
                writer.Close();
             }
+            return true;
          }
          catch (Exception ex)
          {
             owner.errorMessage(ex.Message);
             owner.log(ex.ToString());
+            return false;
          }
       }
 
@@ -273,7 +276,8 @@ namespace ALVILIO
       /// This subroutine loads a settings file.
       /// </summary>
       /// <param name="settingsFile">The settings file to load.</param>
-      public void loadSettingsFile(String settingsFile)
+      /// <returns>True when the whole file was loaded.</returns>
+      public bool loadSettingsFile(String settingsFile)
       {
          try
          {
@@ -486,6 +490,7 @@ namespace ALVILIO
                owner.toolStripStatusLabelSettings.Text = settingsFileName;
                owner.BringToFront();
             }
+            return true;
          }
          catch (Exception ex)
          {
@@ -497,6 +502,7 @@ namespace ALVILIO
             msg = msg + settingsFileName;
             owner.warningMessage(msg);
             owner.log(ex.ToString());
+            return false;
          }
       }
 
@@ -547,8 +553,10 @@ namespace ALVILIO
          try
          {
             String settingsFile = Path.Combine(owner.userFilePath, "DSSR_DefaultSettings.txt");
-            saveSettingsFile(settingsFile, false);
-            owner.statusMessage("Default settings saved at: " + settingsFile);
+            if (saveSettingsFile(settingsFile, false))
+            {
+               owner.statusMessage("Default settings saved at: " + settingsFile);
+            }
          }
          catch (Exception ex)
          {
@@ -567,9 +575,11 @@ namespace ALVILIO
          try
          {
             String settingsFile = Path.Combine(owner.userFilePath, "DSSR_DefaultSettings.txt");
-            loadSettingsFile(settingsFile);
-            owner.log("Loaded default settings from: " + settingsFile);
-            owner.statusMessage("Loaded default settings from: " + settingsFile);
+            if (loadSettingsFile(settingsFile))
+            {
+               owner.log("Loaded default settings from: " + settingsFile);
+               owner.statusMessage("Loaded default settings from: " + settingsFile);
+            }
          }
          catch (Exception ex)
          {
@@ -600,8 +610,10 @@ namespace ALVILIO
             }
             String settingsFile = dialog.FileName;
             dialog.Dispose();
-            loadSettingsFile(settingsFile);
-            owner.log("Loaded settings from: " + settingsFile);
+            if (loadSettingsFile(settingsFile))
+            {
+               owner.log("Loaded settings from: " + settingsFile);
+            }
          }
          catch (Exception ex)
          {
@@ -632,8 +644,10 @@ namespace ALVILIO
             }
             String settingsFile = dialog.FileName;
             dialog.Dispose();
-            saveSettingsFile(settingsFile, false);
-            owner.statusMessage("Saved current settings at: " + settingsFile);
+            if (saveSettingsFile(settingsFile, false))
+            {
+               owner.statusMessage("Saved current settings at: " + settingsFile);
+            }
          }
          catch (Exception ex)
          {

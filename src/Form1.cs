@@ -115,12 +115,12 @@ namespace ALVILIO
         /// </summary>
         public void log(string message)
         {
-            if (!logging)
-            {
-                return;
-            }
             lock (logLock)
             {
+                if (!logging)
+                {
+                    return;
+                }
                 logFile.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + message);
             }
         }
@@ -225,18 +225,21 @@ namespace ALVILIO
         {
             try
             {
-                if (logging)
+                lock (logLock)
                 {
-                    logging = false;
-                    logFile.Close();
+                    if (logging)
+                    {
+                        logging = false;
+                        logFile.Close();
+                    }
+                    string name = Path.Combine(userFilePath, "DSSR_Log " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt");
+                    logFile = new StreamWriter(name, true);
+                    logFile.AutoFlush = true;
+                    logging = true;
+                    log("Log started.");
+                    settingsForm.saveSettingsFile(name, true);
+                    statusMessage("Logging to " + name);
                 }
-                string name = Path.Combine(userFilePath, "DSSR_Log " + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt");
-                logFile = new StreamWriter(name, true);
-                logFile.AutoFlush = true;
-                logging = true;
-                log("Log started.");
-                settingsForm.saveSettingsFile(name, true);
-                statusMessage("Logging to " + name);
             }
             catch (Exception ex)
             {
@@ -356,10 +359,13 @@ namespace ALVILIO
             try
             {
                 m_Previewer.StopCapture();
-                if (logging)
+                lock (logLock)
                 {
-                    logging = false;
-                    logFile.Close();
+                    if (logging)
+                    {
+                        logging = false;
+                        logFile.Close();
+                    }
                 }
             }
             catch (Exception ex)

@@ -109,8 +109,8 @@ namespace ALVILIO
                 }
                 else
                 {
-                    deltaRA = 0;
-                    deltaDECL = 0;
+                    initialRA = 0;
+                    initialDECL = 0;
                 }
                 owner.log("Initial RA, DECL = " + initialRA.ToString("0.00000000") + ", " + initialDECL.ToString("0.00000000"));
             }
@@ -138,6 +138,8 @@ namespace ALVILIO
             {
                 owner.errorMessage(e.Message);
                 owner.log(e.ToString());
+                timerScope.Start();
+                owner.timerPause.Start();
             }
         }
 
@@ -150,7 +152,9 @@ namespace ALVILIO
                 chooser.DeviceType = "Telescope";
                 scopeName = chooser.Choose(scopeName);
                 owner.log("Telescope chosen: " + scopeName);
-                scope = new ASCOM.DriverAccess.Telescope(scopeName);
+                ASCOM.DriverAccess.Telescope chosen = new ASCOM.DriverAccess.Telescope(scopeName);
+                if (scope != null) { scope.Connected = false; }
+                scope = chosen;
                 scope.Connected = true;
                 toolStripButtonTrack.Checked = scope.Tracking; // Force Tracking line illuminate
                 comboBoxRates_SelectedIndexChanged(this, null); // force comboBox rate to change

@@ -92,6 +92,10 @@ namespace ALVILIO.Tests
                 Assert.InRange((s.sunRA - 24 * season / (2 * Math.PI) + 36) % 24 - 12, -1, 1);
                 Assert.Equal(s.sunRA, s.scope.RightAscension, 3);
                 Assert.Equal(s.sunDECL, s.scope.Declination, 3);
+                // a target past 24 h (a point near 0 h plus its drift): the mount refuses it, polling and the pause timer go on
+                s.gotoCoordinates(24.01, s.sunDECL);
+                Assert.Contains("Right ascension must be 0..24 hours", Status(form));
+                Assert.True(TestProgram.Get<Timer>(s, "timerScope").Enabled && form.timerPause.Enabled);
                 TestProgram.Stop(form);
             });
         }

@@ -70,7 +70,8 @@ namespace ALVILIO.Tests
         {
             TestProgram.Run(() =>
             {
-                Form1 form = StartWithCamera(new StringWriter());
+                StringWriter errors = new StringWriter();
+                Form1 form = StartWithCamera(errors);
                 formExposure fe = form.exposureForm;
                 form.toolStripButtonExposure.PerformClick();
                 TestProgram.Pump(300);
@@ -86,6 +87,8 @@ namespace ALVILIO.Tests
                 fe.numericUpDownGain.Value = 25;
                 fe.numericUpDownGamma.Value = 150;
                 Assert.Equal(new[] { -6, 25, 150 }, cameraSettings(form));
+                fe.Close();   // the main window goes on with the camera: closing the exposure window must not release it
+                Assert.Equal("", errors.ToString());
                 TestProgram.Stop(form);
             });
         }
@@ -139,6 +142,9 @@ namespace ALVILIO.Tests
                 fe.numericUpDownGain.Value = 40;
                 TestProgram.Pump(1000);
                 Assert.Equal(40, cameraSettings(form)[1]);
+                fe.numericUpDownGain.Increment = 5;   // as for a camera whose gain steps by 5
+                TestProgram.Call(fe, "toolStripButtonCalibrate_Click", null, EventArgs.Empty);
+                Assert.StartsWith("Camera successfully calibrated. Delta gain = ", form.statusLabel.Text);
                 Assert.Equal("Error: Camera is not yet calibrated.\n", errors.ToString());
                 TestProgram.Stop(form);
             });

@@ -281,14 +281,13 @@ namespace ALVILIO
         {
             try
             {
+                // Both are the owner's capture device (m_Previewer.pfDevice), which the main form goes on using: drop them, release nothing.
                 if (iamCamCon != null)
                 {
-                    Marshal.ReleaseComObject(iamCamCon);
                     iamCamCon = null;
                 }
                 if (iamVidProcAmp != null)
                 {
-                    Marshal.ReleaseComObject(iamVidProcAmp);
                     iamVidProcAmp = null;
                 }
             }
@@ -375,7 +374,7 @@ namespace ALVILIO
                             numericUpDownGain_ValueChanged(this, null);
 
                         }
-                        while (levelGraph[(int)numericUpDownGain.Value - 1] < originalMean);
+                        while (levelGraph[(int)numericUpDownGain.Value - (int)numericUpDownGain.Increment] < originalMean);
 
                         upperGain = (int)numericUpDownGain.Value;
                         //reset conditions.
@@ -423,10 +422,10 @@ namespace ALVILIO
                             CameraControlFlags pFlags;
                             DsError.ThrowExceptionForHR(iamCamCon.Get(CameraControlProperty.Exposure, out currentExposure, out pFlags));
                             DsError.ThrowExceptionForHR(iamCamCon.GetRange(CameraControlProperty.Exposure, out pMin, out pMax, out pSteppingDelta, out pDefault, out pFlags));
-                            numericUpDownExposure.Value = currentExposure;
                             numericUpDownExposure.Minimum = pMin;
                             numericUpDownExposure.Maximum = pMax;
                             numericUpDownExposure.Increment = pSteppingDelta;
+                            numericUpDownExposure.Value = currentExposure;
                             numericUpDownAutoMax.Minimum = pMin;
                             numericUpDownAutoMax.Maximum = pMax;
                             numericUpDownAutoMax.Increment = pSteppingDelta;
@@ -457,10 +456,10 @@ namespace ALVILIO
                             VideoProcAmpFlags pFlags;
                             DsError.ThrowExceptionForHR(iamVidProcAmp.Get(VideoProcAmpProperty.Gain, out currentGain, out pFlags));
                             DsError.ThrowExceptionForHR(iamVidProcAmp.GetRange(VideoProcAmpProperty.Gain, out pMin, out pMax, out pSteppingDelta, out pDefault, out pFlags));
-                            numericUpDownGain.Value = currentGain;
                             numericUpDownGain.Minimum = pMin;
                             numericUpDownGain.Maximum = pMax;
                             numericUpDownGain.Increment = pSteppingDelta;
+                            numericUpDownGain.Value = currentGain;
                             owner.HDRSettingsForm.numericUpDownGain1.Minimum = pMin;
                             owner.HDRSettingsForm.numericUpDownGain1.Maximum = pMax;
                             owner.HDRSettingsForm.numericUpDownGain1.Increment = pSteppingDelta;
@@ -486,10 +485,10 @@ namespace ALVILIO
                             VideoProcAmpFlags pFlags;
                             DsError.ThrowExceptionForHR(iamVidProcAmp.Get(VideoProcAmpProperty.Gamma, out currentGamma, out pFlags));
                             DsError.ThrowExceptionForHR(iamVidProcAmp.GetRange(VideoProcAmpProperty.Gamma, out pMin, out pMax, out pSteppingDelta, out pDefault, out pFlags));
-                            numericUpDownGamma.Value = currentGamma;
                             numericUpDownGamma.Minimum = pMin;
                             numericUpDownGamma.Maximum = pMax;
                             numericUpDownGamma.Increment = pSteppingDelta;
+                            numericUpDownGamma.Value = currentGamma;
                             owner.HDRSettingsForm.numericUpDownGamma1.Minimum = pMin;
                             owner.HDRSettingsForm.numericUpDownGamma1.Maximum = pMax;
                             owner.HDRSettingsForm.numericUpDownGamma1.Increment = pSteppingDelta;
@@ -833,6 +832,7 @@ namespace ALVILIO
 
         private void toolStripButtonCurve_Click(object sender, EventArgs e)
         {
+            System.IO.StreamWriter sw = null;
             try
             {
                 string fileStub = DateTime.Now.Year.ToString() +
@@ -841,7 +841,7 @@ namespace ALVILIO
                 DateTime.Now.Hour.ToString("00") +
                 DateTime.Now.Minute.ToString("00") +
                 DateTime.Now.Second.ToString("00");
-                System.IO.StreamWriter sw = new System.IO.StreamWriter(owner.topFolderCapture + "/Gain curve " + fileStub + ".txt");
+                sw = new System.IO.StreamWriter(owner.topFolderCapture + "/Gain curve " + fileStub + ".txt");
                 String traceLine;
                 switch (camType)
                 {
@@ -891,6 +891,7 @@ namespace ALVILIO
                 owner.errorMessage(ex.Message);
                 owner.log(ex.ToString());
                 calibrated = false;
+                if (sw != null) { sw.Close(); }
             }
         }
 

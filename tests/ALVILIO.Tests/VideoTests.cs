@@ -90,6 +90,17 @@ namespace ALVILIO.Tests
                 double[] avi = readAvi(Path.Combine(videos, files(videos, "*.avi").Single()));
                 Assert.Equal(avi[1], avi[2]);
                 Assert.InRange(avi[1], 9, 25);
+                // the sky stays brighter than the high cutoff: Start returns, the skipped clips are retried from the message loop
+                vs.checkBoxExposure.Checked = true;
+                form.exposureForm.numericUpDownSkipHi.Value = 10;
+                System.Windows.Forms.Timer stop = new System.Windows.Forms.Timer { Interval = 4000 };
+                stop.Tick += (s, e) => { stop.Stop(); vs.toolStripButtonStopCapture.PerformClick(); };
+                stop.Start();
+                DateTime started = DateTime.Now;
+                vs.toolStripButtonStart.PerformClick();
+                Assert.InRange((DateTime.Now - started).TotalSeconds, 0, 3);
+                Assert.True(TestProgram.WaitFor(() => form.statusLabel.Text == "Finished video capture.", 8000));
+                stop.Dispose();
                 TestProgram.Stop(form);
             });
         }

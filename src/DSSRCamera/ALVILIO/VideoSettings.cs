@@ -206,6 +206,7 @@ namespace ALVILIO {
             }
             catch (Exception err) {
                 owner.errorMessage(err.Message); owner.log(err.ToString());
+                throw;
             }
         }
 
@@ -331,16 +332,14 @@ namespace ALVILIO {
                     owner.warningMessage("Video is brighter than high cutoff level - no capture.");
                     failCount++;
                     Application.DoEvents();
-                    if (!stopPressed)
-                        startVideo();
+                    owner.BeginInvoke(new MethodInvoker(delegate { if (!stopPressed) startVideo(); }));
                 }
                 else if (checkBoxExposure.Checked && owner.histogram.getMean(image) < (Double)owner.exposureForm.numericUpDownSkipLo.Value)
                 {
                     owner.warningMessage("Video is darker than low cutoff level - no capture.");
                     failCount++;
                     Application.DoEvents();
-                    if (!stopPressed)
-                        startVideo();
+                    owner.BeginInvoke(new MethodInvoker(delegate { if (!stopPressed) startVideo(); }));
                 }
                 else
                 {
@@ -348,6 +347,7 @@ namespace ALVILIO {
                     owner.statusMessage("Capturing clip: " + fileName);
                     recordedTime = 1;
                 }
+                image.Dispose();
                 paused = false;
                 now = DateTime.Now;
                 TimeSpan timeDiff = now - then;

@@ -123,6 +123,7 @@ namespace ALVILIO
 
         public void gotoCoordinates(double ra, double decl)
         {
+            bool polling = timerScope.Enabled, pausing = owner.timerPause.Enabled;
             try
             {
                 if (scope == null) { return; }
@@ -138,8 +139,8 @@ namespace ALVILIO
             {
                 owner.errorMessage(e.Message);
                 owner.log(e.ToString());
-                timerScope.Start();
-                owner.timerPause.Start();
+                timerScope.Enabled = polling;
+                owner.timerPause.Enabled = pausing;
             }
         }
 

@@ -91,8 +91,10 @@ namespace ALVILIO.Tests
                 SimulatedCamera camera = (SimulatedCamera)form.m_Previewer.pfDevice;
                 PointF before = PointF.Empty;
                 string pulses = "";
+                Bitmap firstSample = null;
                 bool stopped = guide(form, tick =>
                 {
+                    if (firstSample == null) firstSample = TestProgram.Get<Bitmap>(g, "snapshot");
                     if (tick == 0)
                     {
                         before = camera.GetShift();
@@ -111,6 +113,7 @@ namespace ALVILIO.Tests
                 Assert.Equal(new Size(50, 50), g.pictureBoxOriginal.Image.Size);   // template
                 Assert.Equal(new Size(100, 100), g.pictureBoxNew.Image.Size);     // search region
                 Assert.StartsWith("Best match = ", g.labelMatch.Text);
+                Assert.Throws<ArgumentException>(() => firstSample.Width);   // the screen copy of the first sample is disposed
                 Assert.StartsWith("dH = ", g.statusLabelDX.Text);
                 Assert.StartsWith("dV = ", g.StatusLabelDY.Text);
                 Assert.Equal("", errors.ToString());

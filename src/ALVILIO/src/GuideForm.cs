@@ -135,7 +135,7 @@ namespace ALVILIO
                     this.Refresh();
                     return;
                 }
-                if (!owner.scopeForm.scope.CanPulseGuide && !owner.scopeForm.altAz)
+                if (!owner.scopeForm.scope.CanPulseGuide)
                 {
                     owner.errorMessage(" Sorry - this telescope mount cannot pulse guide!");
                     this.Refresh();
@@ -586,8 +586,13 @@ namespace ALVILIO
                     Graphics graph = Graphics.FromImage(snapShot);
                     graph.DrawImage(tempShot, new Point(0, 0));
                     graph.Dispose();
+                    tempShot.Dispose();
 
                     // And save it
+                    if (snapshot != null)
+                    {
+                        snapshot.Dispose();
+                    }
                     snapshot = snapShot;
 
                     if (findTemplate(snapshot))
@@ -681,21 +686,21 @@ namespace ALVILIO
                 }
 
 
+                // Create green box around best match on snapshot and display it
+                Rectangle matchRECT = new Rectangle(tM[0].Rectangle.Left, tM[0].Rectangle.Top, (int)numericUpDownTarget.Value, (int)numericUpDownTarget.Value);
+                match = snapshot.Clone(matchRECT, snapshot.PixelFormat);
+
                 // lock source bitmap data
                 BitmapData data = snapshot.LockBits(
                     new Rectangle(0, 0, snapshot.Width, snapshot.Height),
                     ImageLockMode.ReadWrite, snapshot.PixelFormat);
-
-                // Create green box around best match on snapshot and display it
-                Rectangle matchRECT = new Rectangle(tM[0].Rectangle.Left, tM[0].Rectangle.Top, (int)numericUpDownTarget.Value, (int)numericUpDownTarget.Value);
-                match = snapshot.Clone(matchRECT, snapshot.PixelFormat);
                 Drawing.Rectangle(data, tM[0].Rectangle, Color.Green);
-
-                // Display next template with box around best match, just for information
-                found = snapshot.Clone(rect, snapshot.PixelFormat);
 
                 // unlock image
                 snapshot.UnlockBits(data);
+
+                // Display next template with box around best match, just for information
+                found = snapshot.Clone(rect, snapshot.PixelFormat);
 
                 // Update the target position on the video window
                 xNew = tM[0].Rectangle.Left + tM[0].Rectangle.Width / 2;
@@ -711,8 +716,8 @@ namespace ALVILIO
                 {
                     template = match;
                     thenSwap = DateTime.Now;
-                    label4.Text = "Target " + target.ToString();
                     target++;
+                    label4.Text = "Target " + target.ToString();
 
                     pictureBoxOriginal.Width = template.Width;
                     pictureBoxOriginal.Height = template.Height;
@@ -886,6 +891,7 @@ namespace ALVILIO
                 {
                     if (!owner.scopeForm.scope.CanSetGuideRates)
                     {
+                        pulseRateRA = owner.scopeForm.scope.GuideRateRightAscension;
                         owner.errorMessage("Unable to adjust guide rates!");
                         return;
                     }
@@ -918,6 +924,7 @@ namespace ALVILIO
                 {
                     if (!owner.scopeForm.scope.CanSetGuideRates)
                     {
+                        pulseRateDECL = owner.scopeForm.scope.GuideRateDeclination;
                         owner.errorMessage("Unable to adjust guide rates!");
                         return;
                     }

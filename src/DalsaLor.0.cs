@@ -512,7 +512,6 @@ namespace ALVILIO {
                     return;
                 }
                 System.Media.SystemSounds.Exclamation.Play();
-                owner.guiding = true;
 
                 if (!monitoring){
                     // first check mount and tracking state
@@ -542,8 +541,10 @@ namespace ALVILIO {
                 }
                 else {
                     owner.statusMessage("Monitoring started on target centre: X " + xOriginal + ", Y " + yOriginal);
+                    target = 1;
                     owner.ezyTrakForm.Text = "Monitoring";
                 }
+                owner.guiding = true;
 
                 // take a snapshot and use chosen area as template for target matching 
                 Bitmap b = (Bitmap)sc.CaptureScreen();
@@ -822,7 +823,7 @@ namespace ALVILIO {
                 }
                 timerGuide.Interval = (int)(1000 * (double)numericUpDownTimer.Value);
                 timerGuide.Start();
-                if (smartrakPulseH.Count > 1) {
+                if (smartrakPulseH.Count > 1 && smartrakTime.Count > 0) {
                     s = "STK points:" + smartrakPulseH.Count;
                     s += " mtime:" + smartrakTime.Average().ToString("0.0");
                     s += " mpH:" + smartrakPulseH.Average().ToString("0.0");
@@ -1040,11 +1041,11 @@ namespace ALVILIO {
                     owner.log(ex.ToString());
                     owner.log("AWR pulseRateDECL set to 0.00416700");
                 }
-                if (owner.scopeForm.scope.GuideRateRightAscension < 0.00004167) {
+                if (pulseRateRA < 0.00004167) {
                     pulseRateRA = 0.0020835;
                     owner.log("Celestron pulseRateRA set to 0.0020835");
                 }
-                if (owner.scopeForm.scope.GuideRateDeclination < 0.00004167) {
+                if (pulseRateDECL < 0.00004167) {
                     pulseRateDECL = 0.0020835;  // Celestron default, assuming never set to less than 50% 
                     owner.log("Celestron pulseRateDECL set to 0.0020835");
                 }
@@ -1125,7 +1126,7 @@ namespace ALVILIO {
                 s = "Pulse = " + ts.TotalMilliseconds.ToString("0") + "ms";
                 StatusLabelSpare.Text = s;
                 owner.log(s);
-                if ((pX + pY > 0) && (ts.TotalMilliseconds > (2000 + Math.Abs(pX) + Math.Abs(pY)))) {
+                if ((Math.Abs(pX) + Math.Abs(pY) > 0) && (ts.TotalMilliseconds > (2000 + Math.Abs(pX) + Math.Abs(pY)))) {
                     s = "HANG !!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!!! " + (Math.Abs(pX) + Math.Abs(pY)).ToString() + "(" + ts.TotalMilliseconds.ToString("0") + ")";
                     owner.log(s);
                     owner.errorMessage(s);
@@ -1159,6 +1160,9 @@ namespace ALVILIO {
         private void smartPulseGuide() {
             try {
                 double totalTms = smartrakTime.Sum();
+                if (totalTms == 0) {   // no time between guide corrections recorded yet: no drift rate to learn
+                    return;
+                }
                 double pulsePerMillisecondsH = smartrakPulseH.Sum() / totalTms;
                 double intervalH = (double)numericUpDownSmartTrakH.Value / pulsePerMillisecondsH;
                 double pulsePerMillisecondsV = smartrakPulseV.Sum() / totalTms;
@@ -1272,6 +1276,8 @@ namespace ALVILIO {
                             if (meanDeltaY >= 0) 
                                 break;
                         } while (targetFound);
+                        rateV = rateVI;
+                        setRateV();
                     }
                     else if ((meanDeltaY > 0) && targetFound) {
                         this.Text = "Making vertical corrections";
@@ -1282,6 +1288,8 @@ namespace ALVILIO {
                             if (meanDeltaY <= 0) 
                                 break;
                         } while (targetFound);
+                        rateV = rateVI;
+                        setRateV();
                     }
                     else {
                         owner.log("No vertical target movement: no adjustment necessary.");
@@ -1320,6 +1328,10 @@ namespace ALVILIO {
                     Graphics g1 = Graphics.FromImage(snapshot);
                     g1.DrawImage(b1, new Point(0, 0));
                     g1.Dispose();
+                    b1.Dispose();
+                    if (this.snapshot != null) {
+                        this.snapshot.Dispose();
+                    }
                     this.snapshot = snapshot;
 
                     if (checkBoxThreshold.Checked) {
@@ -1333,6 +1345,8 @@ namespace ALVILIO {
 
                         AForge.Imaging.Filters.GrayscaleToRGB grayToRGB = new GrayscaleToRGB();
                         this.snapshot = grayToRGB.Apply(grayImage);
+                        grayImage.Dispose();
+                        snapshot.Dispose();
                     }
                     if (findTemplate(this.snapshot)) {
                         statusLabel.Text = "Sample " + i.ToString();
@@ -1429,8 +1443,8 @@ namespace ALVILIO {
                 BitmapData objectData = snapshot.LockBits(new Rectangle(0, 0, snapshot.Width, snapshot.Height), ImageLockMode.ReadWrite, snapshot.PixelFormat);
 
                 Rectangle rm = new Rectangle(tm[0].Rectangle.Left, tm[0].Rectangle.Top, (int)numericUpDownTarget.Value, (int)numericUpDownTargetV.Value);
-                match = snapshot.Clone(rm, snapshot.PixelFormat);
                 snapshot.UnlockBits(objectData);
+                match = snapshot.Clone(rm, snapshot.PixelFormat);
 
                 //'levels' matching
                 double tMean = owner.histogram.getMean(template);
@@ -1456,8 +1470,8 @@ namespace ALVILIO {
                 // highlight new match with green surround
                 objectData = snapshot.LockBits(new Rectangle(0, 0, snapshot.Width, snapshot.Height), ImageLockMode.ReadWrite, snapshot.PixelFormat);
                 Drawing.Rectangle(objectData, tm[0].Rectangle, Color.Green);
-                found = snapshot.Clone(region, snapshot.PixelFormat);
                 snapshot.UnlockBits(objectData);
+                found = snapshot.Clone(region, snapshot.PixelFormat);
 
                 s = "Sim: " + (1000*tm[0].Similarity).ToString("000.0");
                 if (tm.Count() > 1) {
@@ -1479,9 +1493,9 @@ namespace ALVILIO {
                 if ((int)ts.TotalSeconds > numericUpDownSwap.Value) {  // swap to match colour
                     template = match;
                     thenSwap = DateTime.Now;
+                    target++;
                     label3.Text = "TargetH " + target.ToString();
                     label24.Text = "TargetV " + target.ToString();
-                    target++;
                 }
                 return true;
             }

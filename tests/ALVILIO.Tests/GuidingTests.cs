@@ -65,6 +65,17 @@ namespace ALVILIO.Tests
                 Assert.StartsWith("Guiding started on target centre", statusText(form));
                 Assert.True(TestProgram.WaitFor(() => guider.sampleTime.Count > 0, 10000));
 
+                // lose the target before any time between two corrections is known: SmartTrak has no rate yet and waits quietly
+                guider.checkBoxSmartTrak.Checked = true;
+                double ra = form.scopeForm.scope.RightAscension, dec = form.scopeForm.scope.Declination;
+                form.scopeForm.scope.SlewToCoordinates(ra + 0.01, dec);
+                Assert.True(TestProgram.WaitFor(() => guider.Text == "Target lost - SmartTracking", 10000));
+                Assert.Empty(guider.smartrakTime);
+                Assert.Equal("", errors.ToString());
+                form.scopeForm.scope.SlewToCoordinates(ra, dec);
+                guider.checkBoxSmartTrak.Checked = false;
+                Assert.True(TestProgram.WaitFor(() => guider.Text.EndsWith("pulse guiding"), 10000));
+
                 // push the mount off: the target moves left and up on the screen
                 form.scopeForm.scope.PulseGuide(GuideDirections.guideWest, 2000);
                 form.scopeForm.scope.PulseGuide(GuideDirections.guideNorth, 2000);
@@ -111,7 +122,7 @@ namespace ALVILIO.Tests
         }
 
         [Fact]
-        public void GuidingIsRefusedWithoutAMountOrWithTrackingOff()
+        public void GuidingIsRefusedWithoutAMountOrWithTrackingOffAndMotorGuidingPutsTheDecRateBack()
         {
             TestProgram.Run(() =>
             {
@@ -125,6 +136,18 @@ namespace ALVILIO.Tests
                 Assert.Equal("Please turn on scope tracking first.", statusText(form));
                 TestProgram.Pump(500);
                 Assert.Empty(guider.sampleTime);
+
+                // Motor guiding: a vertical correction ends with the mount's Dec rate back at the base rate
+                form.scopeForm.scope.Tracking = true;
+                guider.toolStripComboBoxMethod.SelectedIndex = 1;
+                chooseTarget(form);
+                TestProgram.Call(guider.loupe2, "toolStripButtonGuide_Click", guider.loupe2, EventArgs.Empty);
+                Assert.True(TestProgram.WaitFor(() => guider.sampleTime.Count > 0, 10000));
+                form.scopeForm.scope.PulseGuide(GuideDirections.guideNorth, 2000);   // the target moves up
+                Assert.True(TestProgram.WaitFor(() => guider.meanDV.Any(d => d > 0), 10000));
+                Assert.Equal(0, form.scopeForm.scope.DeclinationRate);
+                Assert.True(form.scopeForm.scope.Tracking);
+                guider.toolStripButtonStopGuiding_Click(guider, EventArgs.Empty);
                 TestProgram.Stop(form);
             });
         }
@@ -143,7 +166,10 @@ namespace ALVILIO.Tests
                 chooseTarget(form);
                 TestProgram.Call(guider.loupe2, "toolStripButtonMonitor_Click", guider.loupe2, EventArgs.Empty);
                 Assert.Equal("Monitoring", form.ezyTrakForm.Text);
+                Assert.True(TestProgram.WaitFor(() => guider.sampleTime.Count >= 1, 10000));
+                Bitmap firstSample = TestProgram.Get<Bitmap>(guider, "snapshot");
                 Assert.True(TestProgram.WaitFor(() => guider.sampleTime.Count >= 2, 10000));
+                Assert.Throws<ArgumentException>(() => firstSample.Width);   // the screen copy of the first sample is disposed
                 Assert.Equal(0, guider.meanDH.Last());
                 Assert.True(guider.meanSimilarity0Q.Last() > 0.99);
                 Assert.StartsWith("Paused for 0.2 seconds between samples - monitoring", guider.Text);

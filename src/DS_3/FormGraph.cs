@@ -227,6 +227,10 @@ namespace ALVILIO
         {
             try
             {
+                if (pictureBoxGraph.Image != null)
+                {
+                    pictureBoxGraph.Image.Dispose();
+                }
                 pictureBoxGraph.Image = null;
                 pictureBoxGraph.Left = graphBorder;
                 pictureBoxGraph.Width = ClientRectangle.Width - 2 * graphBorder;
@@ -415,7 +419,12 @@ namespace ALVILIO
                 
                 g.Dispose();
                 graphicsPictureBoxGraph.Dispose();
-                bitmap.Dispose();
+                Image shown = pictureBoxGraph.Image;
+                pictureBoxGraph.Image = bitmap;   // kept, so that the graph is repainted when uncovered
+                if (shown != null)
+                {
+                    shown.Dispose();
+                }
             }
             catch (Exception exc)
             {

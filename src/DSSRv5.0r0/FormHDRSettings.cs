@@ -511,7 +511,7 @@ namespace ALVILIO
 
                     bmpProcessed = new Bitmap(bmp2.Width, bmp2.Height, PixelFormat.Format24bppRgb);
 
-                    if (bmp1.Width == bmp2.Width && bmp1.Width == bmpProcessed.Width)
+                    if (bmp1.Width == bmp2.Width && bmp1.Height == bmp2.Height && bmp1.Width == bmpProcessed.Width)
                     {
                         processPairUnsafe();
 

@@ -340,7 +340,7 @@ namespace ALVILIO
 
             try
             {
-                if (level >= (int)numericUpDownShadows1.Value && level <= (int)numericUpDownHighlights1.Value)
+                if (level >= (int)numericUpDownShadows1.Value && level < (int)numericUpDownHighlights1.Value)
                 {
                     palette = 255 * (level - (int)numericUpDownShadows1.Value) / ((int)numericUpDownHighlights1.Value - (int)numericUpDownShadows1.Value);
                 }
@@ -348,7 +348,7 @@ namespace ALVILIO
                 {
                     palette = 0;
                 }
-                else if (level > (int)numericUpDownHighlights1.Value)
+                else if (level >= (int)numericUpDownHighlights1.Value)
                 {
                     palette = 255;
                 }
@@ -373,7 +373,7 @@ namespace ALVILIO
 
             try
             {
-                if (level >= (int)numericUpDownShadows2.Value && level <= (int)numericUpDownHighlights2.Value)
+                if (level >= (int)numericUpDownShadows2.Value && level < (int)numericUpDownHighlights2.Value)
                 {
                     r = 255 * (level - (int)numericUpDownShadows2.Value) / ((int)numericUpDownHighlights2.Value - (int)numericUpDownShadows2.Value);
                 }
@@ -381,7 +381,7 @@ namespace ALVILIO
                 {
                     r = 0;
                 }
-                else if (level > (int)numericUpDownHighlights2.Value)
+                else if (level >= (int)numericUpDownHighlights2.Value)
                 {
                     r = 255;
                 }

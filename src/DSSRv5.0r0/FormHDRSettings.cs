@@ -323,7 +323,6 @@ namespace ALVILIO
                 bmpUsProcessed.UnlockBitmap();
 
                 this.Refresh();
-                bmpProcessed = postProcess(bmpProcessed);
 
                 TimeSpan duration = DateTime.Now - startTime;
             }

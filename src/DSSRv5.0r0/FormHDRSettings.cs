@@ -421,6 +421,7 @@ namespace ALVILIO
                 {
                     Grayscale filter = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap grayImage = filter.Apply(bmpPP);
+                    bmpPP.Dispose();
                     GrayscaleToRGB cc = new GrayscaleToRGB();
                     bmpPP = cc.Apply(grayImage);
 
@@ -482,13 +483,16 @@ namespace ALVILIO
                 if (exposure == 1)
                 {
                     fpsthen = DateTime.Now;
+                    if (bmp1 != null) { bmp1.Dispose(); }
                     bmp1 = (Bitmap)sc.CaptureWindow((IntPtr)owner.pictureBoxVideo.Handle);
 
                     Grayscale filter2 = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap grayImage = filter2.Apply(bmp1);
+                    bmp1.Dispose();
 
                     GrayscaleToRGB cc = new GrayscaleToRGB();
                     bmp1 = cc.Apply(grayImage);
+                    grayImage.Dispose();
 
                     setExposure2();
                     exposure = 2;
@@ -496,18 +500,22 @@ namespace ALVILIO
                 }
                 else
                 {
+                    if (bmp2 != null) { bmp2.Dispose(); }
                     bmp2 = (Bitmap)sc.CaptureWindow((IntPtr)owner.pictureBoxVideo.Handle);
                     DateTime startTime = DateTime.Now;
                     timer1.Stop();
 
                     Grayscale filter1 = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap grayImage2 = filter1.Apply(bmp2);
+                    bmp2.Dispose();
                     GrayscaleToRGB filter = new GrayscaleToRGB();
                     bmp2 = filter.Apply(grayImage2);
+                    grayImage2.Dispose();
 
                     setExposure1();
                     exposure = 1;
 
+                    if (bmpProcessed != null && bmpProcessed != owner.HDRForm.pictureBox1.Image) { bmpProcessed.Dispose(); }
                     bmpProcessed = new Bitmap(bmp2.Width, bmp2.Height, PixelFormat.Format24bppRgb);
 
                     if (bmp1.Width == bmp2.Width && bmp1.Height == bmp2.Height && bmp1.Width == bmpProcessed.Width)
@@ -532,7 +540,9 @@ namespace ALVILIO
                                 new PointF(0, 0));
                             graphics.Dispose();
 
+                            Image shown = owner.HDRForm.pictureBox1.Image;
                             owner.HDRForm.pictureBox1.Image = bmpProcessed;
+                            if (shown != null) { shown.Dispose(); }
                             owner.HDRForm.updateGUI();
 
                             if (owner.HDRForm.toolStripButtonRecord.Checked && HDRframe % (int)numericUpDownRecord.Value == 0)

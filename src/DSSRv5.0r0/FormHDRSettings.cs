@@ -535,9 +535,11 @@ namespace ALVILIO
                             graphics.TextRenderingHint
                             = System.Drawing.Text.TextRenderingHint.AntiAlias;
                             graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                            graphics.DrawString(textBoxLogo.Text,
-                                new Font("Arial", 10), new SolidBrush(Color.Red),
-                                new PointF(0, 0));
+                            using (Font font = new Font("Arial", 10))
+                            using (SolidBrush brush = new SolidBrush(Color.Red))
+                            {
+                                graphics.DrawString(textBoxLogo.Text, font, brush, new PointF(0, 0));
+                            }
                             graphics.Dispose();
 
                             Image shown = owner.HDRForm.pictureBox1.Image;

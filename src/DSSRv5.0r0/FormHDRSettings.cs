@@ -581,7 +581,8 @@ namespace ALVILIO
         {
             try
             {
-                string file = owner.HDRForm.sequenceFolder + "/" + owner.HDRForm.sequenceBaseName + "  HDR  " + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".png";
+                DateTime now = DateTime.Now;
+                string file = owner.HDRForm.sequenceFolder + "/" + owner.HDRForm.sequenceBaseName + "  HDR  " + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00") + now.Millisecond.ToString("000") + ".png";
                 bmpProcessed.Save(file, ImageFormat.Png);
                 savedFrame++;
                 owner.HDRForm.toolStripStatusLabelSaved.Text = "Saved frames: " + savedFrame.ToString();

@@ -211,7 +211,9 @@ namespace ALVILIO
         {
             try
             {
+                Image shown = pictureBox1.Image;
                 pictureBox1.Image = owner.HDRSettingsForm.bmpProcessed;
+                if (shown != null && shown != pictureBox1.Image) { shown.Dispose(); }
                 Bitmap frame = (Bitmap)owner.HDRSettingsForm.bmpProcessed.Clone();
                 pictureBox1.Width = frame.Width;
                 pictureBox1.Height = frame.Height;

@@ -196,9 +196,10 @@ namespace ALVILIO
         {
             try
             {
-                sequenceFolder = owner.topFolderCapture + "/HDR " + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                DateTime now = DateTime.Now;
+                sequenceFolder = owner.topFolderCapture + "/HDR " + now.Year.ToString() + now.Month.ToString("00") + now.Day.ToString("00") + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00");
                 Directory.CreateDirectory(sequenceFolder);
-                sequenceBaseName = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                sequenceBaseName = now.Year.ToString() + now.Month.ToString("00") + now.Day.ToString("00") + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00");
             }
             catch (Exception err)
             {

@@ -465,6 +465,7 @@ namespace ALVILIO
                     owner.scopeForm.calculateDeltaCoordinates();
                     centreRA = centreRA + owner.scopeForm.deltaRA;
                     centreDECL = centreDECL + owner.scopeForm.deltaDECL;
+                    owner.scopeForm.calculateInitialCoordinates();
                 }
 
                 toolStripButtonStart.ForeColor = Color.Red;

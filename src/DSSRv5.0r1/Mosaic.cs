@@ -795,7 +795,7 @@ namespace ALVILIO
         {
             try
             {
-                if (!mosaicking) { return; }
+                if (!mosaicking && !timerPause.Enabled) { return; }
                 SystemSounds.Beep.Play();
                 owner.warningMessage("Mosaic aborted - please touch nothing until this message disappears!");
                 Refresh();
@@ -803,6 +803,7 @@ namespace ALVILIO
                 owner.m_Previewer.StopCapture();
                 mosaicking = false;  //need this here to ensure release of timer tick lock
                 timerMosaic.Stop();
+                timerPause.Stop();
                 for (int k = 1; k <= exposureS; k++)
                 {
                     string mosFile = mosaicFolder + @"/" + mosaicBaseName + " X" + k.ToString() + " preview.png";

@@ -447,6 +447,7 @@ namespace ALVILIO
                     return;
                 }
                 mosaicFolder = createMosaicFolder();
+                if (mosaicFolder == null) { return; }
                 if (owner.settingsForm.checkBoxSnapshots.Checked)
                 {
                     imageFolder = mosaicFolder + @"/Images";

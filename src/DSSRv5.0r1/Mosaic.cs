@@ -698,6 +698,7 @@ namespace ALVILIO
             {
                 owner.errorMessage("Mosaic startVideo: " + ex.Message);
                 owner.log(ex.ToString());
+                timerMosaic.Start();
             }
         }
 

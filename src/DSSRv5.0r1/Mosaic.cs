@@ -693,6 +693,7 @@ namespace ALVILIO
                     timerMosaic.Start();
                     capture = true;
                 }
+                snapShot.Dispose();
             }
             catch (Exception ex)
             {

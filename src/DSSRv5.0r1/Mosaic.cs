@@ -124,6 +124,7 @@ namespace ALVILIO
                 rowS = 1 + (int)Math.Ceiling(mosaicHeight * 100 / ((100 - (double)numericUpDownOverlapV.Value) * double.Parse(owner.scopeForm.textBoxFOVV.Text)));
                 int picWidth = 1280;
                 int picHeight = picWidth * rowS * owner.videoHeight / (colS * owner.videoWidth);
+                Bitmap[] oldPrev = mosPrev;
                 mosPrev = new Bitmap[exposureS + 1];
                 for (int k = 1; k <= exposureS; k++)
                 {
@@ -145,6 +146,10 @@ namespace ALVILIO
                 }
 
                 pictureBox1.Image = mosPrev[1];
+                for (int k = 1; oldPrev != null && k < oldPrev.Length; k++)
+                {
+                    if (oldPrev[k] != null) { oldPrev[k].Dispose(); }
+                }
             }
             catch (Exception ex)
             {

@@ -327,7 +327,8 @@ namespace ALVILIO
                     }
                     owner.statusMessage("Corner B has been set at RA " + cornerBRA.ToString("00.000000") + ", DECL " + cornerBDECL.ToString("000.000000"));
                     toolStripButtonCentreH.Text = "Corner A";
-                    centreH = cornerARA - 0.5 *(cornerARA - cornerBRA);
+                    if (Math.Abs(cornerARA - cornerBRA) > 12) { cornerBRA += cornerARA > cornerBRA ? 24 : -24; }
+                    centreH = (cornerARA - 0.5 *(cornerARA - cornerBRA) + 24) % 24;
                     centreV = cornerADECL - 0.5 * (cornerADECL - cornerBDECL);
                     owner.log("Centre from corners set at RA" + centreH.ToString("00.000000") + ", DECL " + centreV.ToString("000.000000"));
                     numericUpDownWidth.Value = (int)(15000 * Math.Abs(cornerARA - cornerBRA) * Math.Cos(Math.PI * centreV / 180.0));
@@ -367,6 +368,7 @@ namespace ALVILIO
                     }
                     owner.statusMessage("Horizontal centre (6 or 12) set to " + centreH.ToString("00.000000"));
                     toolStripButtonCentreV.Text = "3 or 9";
+                    if (Math.Abs(centreH - centreHTemp) > 12) { centreHTemp += centreH > centreHTemp ? 24 : -24; }
                     numericUpDownWidth.Value = (int)(30000 * Math.Abs(centreH - centreHTemp) * Math.Cos(Math.PI * centreV / 180.0));
                     numericUpDownHeight.Value = (int)(2000 * Math.Abs(centreV - centreVTemp));
                     Refresh();

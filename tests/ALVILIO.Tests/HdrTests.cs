@@ -90,6 +90,23 @@ namespace ALVILIO.Tests
                     TestProgram.Pump(1000);
                     Assert.Same(last, viewport.pictureBox1.Image);
 
+                    // Surface Shadows at its Highlights level, a brightness, and a video window grown between a pair's two exposures:
+                    // that pair is skipped, the next is blended with each colour brightened once, and what it replaces is disposed
+                    settings.numericUpDownShadows1.Value = settings.numericUpDownHighlights1.Value = 200;
+                    settings.numericUpDownBrightness.Value = 30;
+                    Bitmap surface = settings.bmp1;
+                    viewport.toolStripButtonStart.PerformClick();
+                    Assert.True(TestProgram.WaitFor(() => TestProgram.Get<int>(settings, "exposure") == 2, 15000));
+                    form.pictureBoxVideo.Height = 600;
+                    Assert.True(TestProgram.WaitFor(() => viewport.pictureBox1.Image != last, 15000));
+                    frame = (Bitmap)viewport.pictureBox1.Image;
+                    Assert.Throws<ArgumentException>(() => last.Width);
+                    Assert.Throws<ArgumentException>(() => surface.Width);
+                    Assert.Equal(600, frame.Height);
+                    Assert.Equal(rgb(255, 255, 30), frame.GetPixel(disc.X, disc.Y * 600 / 480).ToArgb());
+                    Assert.Equal(rgb(158, 30, 30), frame.GetPixel(spot.X, spot.Y * 600 / 480).ToArgb());
+                    settings.toolStripButtonStart.PerformClick();
+
                     TestProgram.Get<ToolStripButton>(settings, "toolStripButtonSTOP").PerformClick();
                     Assert.Equal("Finished video capture.", form.statusLabel.Text);
                     Assert.Equal("", errors.ToString());
@@ -129,12 +146,22 @@ namespace ALVILIO.Tests
                     Assert.Equal(settings.savedFrame, files.Length);
                     foreach (string file in files)
                     {
-                        Assert.Matches(@"^\d{14}  HDR  \d{6}\.png$", Path.GetFileName(file));
+                        Assert.Matches(@"^\d{14}  HDR  \d{9}\.png$", Path.GetFileName(file));
                         using (Bitmap saved = new Bitmap(file))
                         {
                             Assert.Equal(rgb(227, 200, 0), saved.GetPixel(disc.X, disc.Y).ToArgb());
                         }
                     }
+
+                    // every frame, as fast as the camera goes: frames of one second keep a file each
+                    settings.numericUpDownRecord.Value = 1;
+                    settings.numericUpDownDelay.Value = 1;
+                    viewport.toolStripButtonRecord.PerformClick();
+                    viewport.toolStripButtonStart.PerformClick();
+                    Assert.True(TestProgram.WaitFor(() => settings.HDRframe >= 6, 20000));
+                    viewport.toolStripButtonStart.PerformClick();
+                    string second = Array.Find(Directory.GetDirectories(form.topFolderCapture, "HDR *"), f => f != folders[0]);
+                    Assert.Equal(settings.savedFrame, Directory.GetFiles(second).Length);
                     Assert.Equal("", errors.ToString());
                 }
                 finally

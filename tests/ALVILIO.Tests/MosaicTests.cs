@@ -116,7 +116,7 @@ namespace ALVILIO.Tests
         }
 
         [Fact]
-        public void AllStopAbortsTheMosaicAndSavesThePreview()
+        public void AllStopAbortsTheMosaicAndSavesThePreviewAndStopEndsThePauseBetweenMosaics()
         {
             TestProgram.Run(() =>
             {
@@ -131,6 +131,27 @@ namespace ALVILIO.Tests
                 Assert.False(m.mosaicking);
                 Assert.Single(Directory.GetFiles(Directory.GetDirectories(form.topFolderCapture, "Mosaic *").Single(), "* X1 preview.png"));
                 Assert.Single(Directory.GetFiles(Path.Combine(form.topFolderCapture, "Videos"), "*.avi"));
+
+                // three mosaics of 1-second clips on the Moon: the second ends at the first centre moved by the Moon
+                // since the first began, and Stop in the pause before the third ends the run
+                ScopeForm s = form.scopeForm;
+                s.comboBoxRates.SelectedIndex = 1;   // driveLunar
+                TestProgram.Call(s, "toolStripButtonTrack_Click", null, EventArgs.Empty);
+                m.numericUpDownVideoLength.Value = 1;
+                m.numericUpDownMosaics.Value = 3;
+                m.numericUpDownPause.Value = 2;
+                double ra = s.scope.RightAscension, decl = s.scope.Declination;
+                Press(m, "toolStripButtonStart_Click");
+                double moonRA = s.initialRA, moonDECL = s.initialDECL;
+                Assert.True(TestProgram.WaitFor(() => ScopeTests.Status(form) == "Mosaic 2 capture completed.", 90000));
+                Assert.Equal(ra + s.moonRA - moonRA, s.scope.RightAscension, 5e-5);   // hours
+                Assert.Equal(decl + s.moonDECL - moonDECL, s.scope.Declination, 1e-4);   // degrees
+                Assert.True(TestProgram.WaitFor(() => ScopeTests.Status(form).StartsWith("Paused between mosaics"), 5000));
+                Press(m, "toolStripButtonAbort_Click");
+                Assert.Equal("Mosaic capture aborted.", ScopeTests.Status(form));
+                TestProgram.Pump(4000);
+                Assert.False(m.mosaicking);
+                Assert.Equal(3, Directory.GetDirectories(form.topFolderCapture, "Mosaic *").Length);
                 TestProgram.Stop(form);
             });
         }

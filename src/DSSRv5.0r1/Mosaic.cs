@@ -549,7 +549,7 @@ namespace ALVILIO
                     owner.statusMessage("Slewing telescope to mosaic centre....");
                     Refresh();
                     owner.scopeForm.calculateDeltaCoordinates();
-                    owner.scopeForm.scope.SlewToCoordinates(centreRA + owner.scopeForm.deltaRA, centreDECL + owner.scopeForm.deltaDECL);
+                    owner.scopeForm.scope.SlewToCoordinates((centreRA + owner.scopeForm.deltaRA + 24) % 24, centreDECL + owner.scopeForm.deltaDECL);
                     toolStripButtonStart.ForeColor = Color.Green;
                     owner.statusMessage("Mosaic " + mosaic.ToString() + " capture completed.");
                     mosaicking = false;  //need this here to ensure release of timer tick lock
@@ -654,6 +654,7 @@ namespace ALVILIO
                      owner.log("Tile centre cos = " + gotoRA.ToString("0.00000000") + ", " + gotoDECL.ToString("0.00000000"));
                      gotoRA += owner.scopeForm.deltaRA;
                      gotoDECL += owner.scopeForm.deltaDECL;
+                     gotoRA = (gotoRA + 24) % 24;
                      owner.log("Tile centre drift = " + gotoRA.ToString("0.00000000") + ", " + gotoDECL.ToString("0.00000000"));
 
                      owner.statusMessage("Slewing telescope to next tile....");

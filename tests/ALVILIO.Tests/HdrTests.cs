@@ -155,10 +155,10 @@ namespace ALVILIO.Tests
 
                     // every frame, as fast as the camera goes: frames of one second keep a file each
                     settings.numericUpDownRecord.Value = 1;
-                    settings.numericUpDownDelay.Value = 1;
+                    settings.numericUpDownDelay.Value = 100;
                     viewport.toolStripButtonRecord.PerformClick();
                     viewport.toolStripButtonStart.PerformClick();
-                    Assert.True(TestProgram.WaitFor(() => settings.HDRframe >= 6, 20000));
+                    Assert.True(TestProgram.WaitFor(() => settings.HDRframe >= 8, 20000));
                     viewport.toolStripButtonStart.PerformClick();
                     string second = Array.Find(Directory.GetDirectories(form.topFolderCapture, "HDR *"), f => f != folders[0]);
                     Assert.Equal(settings.savedFrame, Directory.GetFiles(second).Length);

@@ -196,9 +196,10 @@ namespace ALVILIO
         {
             try
             {
-                sequenceFolder = owner.topFolderCapture + "/HDR " + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                DateTime now = DateTime.Now;
+                sequenceFolder = owner.topFolderCapture + "/HDR " + now.Year.ToString() + now.Month.ToString("00") + now.Day.ToString("00") + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00");
                 Directory.CreateDirectory(sequenceFolder);
-                sequenceBaseName = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00") + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00");
+                sequenceBaseName = now.Year.ToString() + now.Month.ToString("00") + now.Day.ToString("00") + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00");
             }
             catch (Exception err)
             {
@@ -211,7 +212,9 @@ namespace ALVILIO
         {
             try
             {
+                Image shown = pictureBox1.Image;
                 pictureBox1.Image = owner.HDRSettingsForm.bmpProcessed;
+                if (shown != null && shown != pictureBox1.Image) { shown.Dispose(); }
                 Bitmap frame = (Bitmap)owner.HDRSettingsForm.bmpProcessed.Clone();
                 pictureBox1.Width = frame.Width;
                 pictureBox1.Height = frame.Height;

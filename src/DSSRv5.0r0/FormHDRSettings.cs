@@ -323,7 +323,6 @@ namespace ALVILIO
                 bmpUsProcessed.UnlockBitmap();
 
                 this.Refresh();
-                bmpProcessed = postProcess(bmpProcessed);
 
                 TimeSpan duration = DateTime.Now - startTime;
             }
@@ -340,7 +339,7 @@ namespace ALVILIO
 
             try
             {
-                if (level >= (int)numericUpDownShadows1.Value && level <= (int)numericUpDownHighlights1.Value)
+                if (level >= (int)numericUpDownShadows1.Value && level < (int)numericUpDownHighlights1.Value)
                 {
                     palette = 255 * (level - (int)numericUpDownShadows1.Value) / ((int)numericUpDownHighlights1.Value - (int)numericUpDownShadows1.Value);
                 }
@@ -348,7 +347,7 @@ namespace ALVILIO
                 {
                     palette = 0;
                 }
-                else if (level > (int)numericUpDownHighlights1.Value)
+                else if (level >= (int)numericUpDownHighlights1.Value)
                 {
                     palette = 255;
                 }
@@ -373,7 +372,7 @@ namespace ALVILIO
 
             try
             {
-                if (level >= (int)numericUpDownShadows2.Value && level <= (int)numericUpDownHighlights2.Value)
+                if (level >= (int)numericUpDownShadows2.Value && level < (int)numericUpDownHighlights2.Value)
                 {
                     r = 255 * (level - (int)numericUpDownShadows2.Value) / ((int)numericUpDownHighlights2.Value - (int)numericUpDownShadows2.Value);
                 }
@@ -381,7 +380,7 @@ namespace ALVILIO
                 {
                     r = 0;
                 }
-                else if (level > (int)numericUpDownHighlights2.Value)
+                else if (level >= (int)numericUpDownHighlights2.Value)
                 {
                     r = 255;
                 }
@@ -422,6 +421,7 @@ namespace ALVILIO
                 {
                     Grayscale filter = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap grayImage = filter.Apply(bmpPP);
+                    bmpPP.Dispose();
                     GrayscaleToRGB cc = new GrayscaleToRGB();
                     bmpPP = cc.Apply(grayImage);
 
@@ -483,13 +483,16 @@ namespace ALVILIO
                 if (exposure == 1)
                 {
                     fpsthen = DateTime.Now;
+                    if (bmp1 != null) { bmp1.Dispose(); }
                     bmp1 = (Bitmap)sc.CaptureWindow((IntPtr)owner.pictureBoxVideo.Handle);
 
                     Grayscale filter2 = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap grayImage = filter2.Apply(bmp1);
+                    bmp1.Dispose();
 
                     GrayscaleToRGB cc = new GrayscaleToRGB();
                     bmp1 = cc.Apply(grayImage);
+                    grayImage.Dispose();
 
                     setExposure2();
                     exposure = 2;
@@ -497,21 +500,25 @@ namespace ALVILIO
                 }
                 else
                 {
+                    if (bmp2 != null) { bmp2.Dispose(); }
                     bmp2 = (Bitmap)sc.CaptureWindow((IntPtr)owner.pictureBoxVideo.Handle);
                     DateTime startTime = DateTime.Now;
                     timer1.Stop();
 
                     Grayscale filter1 = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap grayImage2 = filter1.Apply(bmp2);
+                    bmp2.Dispose();
                     GrayscaleToRGB filter = new GrayscaleToRGB();
                     bmp2 = filter.Apply(grayImage2);
+                    grayImage2.Dispose();
 
                     setExposure1();
                     exposure = 1;
 
+                    if (bmpProcessed != null && bmpProcessed != owner.HDRForm.pictureBox1.Image) { bmpProcessed.Dispose(); }
                     bmpProcessed = new Bitmap(bmp2.Width, bmp2.Height, PixelFormat.Format24bppRgb);
 
-                    if (bmp1.Width == bmp2.Width && bmp1.Width == bmpProcessed.Width)
+                    if (bmp1.Width == bmp2.Width && bmp1.Height == bmp2.Height && bmp1.Width == bmpProcessed.Width)
                     {
                         processPairUnsafe();
 
@@ -528,12 +535,16 @@ namespace ALVILIO
                             graphics.TextRenderingHint
                             = System.Drawing.Text.TextRenderingHint.AntiAlias;
                             graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                            graphics.DrawString(textBoxLogo.Text,
-                                new Font("Arial", 10), new SolidBrush(Color.Red),
-                                new PointF(0, 0));
+                            using (Font font = new Font("Arial", 10))
+                            using (SolidBrush brush = new SolidBrush(Color.Red))
+                            {
+                                graphics.DrawString(textBoxLogo.Text, font, brush, new PointF(0, 0));
+                            }
                             graphics.Dispose();
 
+                            Image shown = owner.HDRForm.pictureBox1.Image;
                             owner.HDRForm.pictureBox1.Image = bmpProcessed;
+                            if (shown != null) { shown.Dispose(); }
                             owner.HDRForm.updateGUI();
 
                             if (owner.HDRForm.toolStripButtonRecord.Checked && HDRframe % (int)numericUpDownRecord.Value == 0)
@@ -570,7 +581,8 @@ namespace ALVILIO
         {
             try
             {
-                string file = owner.HDRForm.sequenceFolder + "/" + owner.HDRForm.sequenceBaseName + "  HDR  " + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00") + DateTime.Now.Second.ToString("00") + ".png";
+                DateTime now = DateTime.Now;
+                string file = owner.HDRForm.sequenceFolder + "/" + owner.HDRForm.sequenceBaseName + "  HDR  " + now.Hour.ToString("00") + now.Minute.ToString("00") + now.Second.ToString("00") + now.Millisecond.ToString("000") + ".png";
                 bmpProcessed.Save(file, ImageFormat.Png);
                 savedFrame++;
                 owner.HDRForm.toolStripStatusLabelSaved.Text = "Saved frames: " + savedFrame.ToString();

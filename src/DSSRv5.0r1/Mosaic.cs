@@ -124,6 +124,7 @@ namespace ALVILIO
                 rowS = 1 + (int)Math.Ceiling(mosaicHeight * 100 / ((100 - (double)numericUpDownOverlapV.Value) * double.Parse(owner.scopeForm.textBoxFOVV.Text)));
                 int picWidth = 1280;
                 int picHeight = picWidth * rowS * owner.videoHeight / (colS * owner.videoWidth);
+                Bitmap[] oldPrev = mosPrev;
                 mosPrev = new Bitmap[exposureS + 1];
                 for (int k = 1; k <= exposureS; k++)
                 {
@@ -145,6 +146,10 @@ namespace ALVILIO
                 }
 
                 pictureBox1.Image = mosPrev[1];
+                for (int k = 1; oldPrev != null && k < oldPrev.Length; k++)
+                {
+                    if (oldPrev[k] != null) { oldPrev[k].Dispose(); }
+                }
             }
             catch (Exception ex)
             {
@@ -322,7 +327,8 @@ namespace ALVILIO
                     }
                     owner.statusMessage("Corner B has been set at RA " + cornerBRA.ToString("00.000000") + ", DECL " + cornerBDECL.ToString("000.000000"));
                     toolStripButtonCentreH.Text = "Corner A";
-                    centreH = cornerARA - 0.5 *(cornerARA - cornerBRA);
+                    if (Math.Abs(cornerARA - cornerBRA) > 12) { cornerBRA += cornerARA > cornerBRA ? 24 : -24; }
+                    centreH = (cornerARA - 0.5 *(cornerARA - cornerBRA) + 24) % 24;
                     centreV = cornerADECL - 0.5 * (cornerADECL - cornerBDECL);
                     owner.log("Centre from corners set at RA" + centreH.ToString("00.000000") + ", DECL " + centreV.ToString("000.000000"));
                     numericUpDownWidth.Value = (int)(15000 * Math.Abs(cornerARA - cornerBRA) * Math.Cos(Math.PI * centreV / 180.0));
@@ -362,6 +368,7 @@ namespace ALVILIO
                     }
                     owner.statusMessage("Horizontal centre (6 or 12) set to " + centreH.ToString("00.000000"));
                     toolStripButtonCentreV.Text = "3 or 9";
+                    if (Math.Abs(centreH - centreHTemp) > 12) { centreHTemp += centreH > centreHTemp ? 24 : -24; }
                     numericUpDownWidth.Value = (int)(30000 * Math.Abs(centreH - centreHTemp) * Math.Cos(Math.PI * centreV / 180.0));
                     numericUpDownHeight.Value = (int)(2000 * Math.Abs(centreV - centreVTemp));
                     Refresh();
@@ -447,6 +454,7 @@ namespace ALVILIO
                     return;
                 }
                 mosaicFolder = createMosaicFolder();
+                if (mosaicFolder == null) { return; }
                 if (owner.settingsForm.checkBoxSnapshots.Checked)
                 {
                     imageFolder = mosaicFolder + @"/Images";
@@ -465,6 +473,7 @@ namespace ALVILIO
                     owner.scopeForm.calculateDeltaCoordinates();
                     centreRA = centreRA + owner.scopeForm.deltaRA;
                     centreDECL = centreDECL + owner.scopeForm.deltaDECL;
+                    owner.scopeForm.calculateInitialCoordinates();
                 }
 
                 toolStripButtonStart.ForeColor = Color.Red;
@@ -540,7 +549,7 @@ namespace ALVILIO
                     owner.statusMessage("Slewing telescope to mosaic centre....");
                     Refresh();
                     owner.scopeForm.calculateDeltaCoordinates();
-                    owner.scopeForm.scope.SlewToCoordinates(centreRA + owner.scopeForm.deltaRA, centreDECL + owner.scopeForm.deltaDECL);
+                    owner.scopeForm.scope.SlewToCoordinates((centreRA + owner.scopeForm.deltaRA + 24) % 24, centreDECL + owner.scopeForm.deltaDECL);
                     toolStripButtonStart.ForeColor = Color.Green;
                     owner.statusMessage("Mosaic " + mosaic.ToString() + " capture completed.");
                     mosaicking = false;  //need this here to ensure release of timer tick lock
@@ -645,6 +654,7 @@ namespace ALVILIO
                      owner.log("Tile centre cos = " + gotoRA.ToString("0.00000000") + ", " + gotoDECL.ToString("0.00000000"));
                      gotoRA += owner.scopeForm.deltaRA;
                      gotoDECL += owner.scopeForm.deltaDECL;
+                     gotoRA = (gotoRA + 24) % 24;
                      owner.log("Tile centre drift = " + gotoRA.ToString("0.00000000") + ", " + gotoDECL.ToString("0.00000000"));
 
                      owner.statusMessage("Slewing telescope to next tile....");
@@ -691,11 +701,13 @@ namespace ALVILIO
                     timerMosaic.Start();
                     capture = true;
                 }
+                snapShot.Dispose();
             }
             catch (Exception ex)
             {
                 owner.errorMessage("Mosaic startVideo: " + ex.Message);
                 owner.log(ex.ToString());
+                timerMosaic.Start();
             }
         }
 
@@ -794,7 +806,7 @@ namespace ALVILIO
         {
             try
             {
-                if (!mosaicking) { return; }
+                if (!mosaicking && !timerPause.Enabled) { return; }
                 SystemSounds.Beep.Play();
                 owner.warningMessage("Mosaic aborted - please touch nothing until this message disappears!");
                 Refresh();
@@ -802,6 +814,7 @@ namespace ALVILIO
                 owner.m_Previewer.StopCapture();
                 mosaicking = false;  //need this here to ensure release of timer tick lock
                 timerMosaic.Stop();
+                timerPause.Stop();
                 for (int k = 1; k <= exposureS; k++)
                 {
                     string mosFile = mosaicFolder + @"/" + mosaicBaseName + " X" + k.ToString() + " preview.png";

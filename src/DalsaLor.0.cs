@@ -1195,10 +1195,14 @@ namespace ALVILIO {
                     owner.log(s1);
                 }
 
-                timerH.Interval = Math.Abs((int)intervalH);
-                timerH.Start();
-                timerV.Interval = Math.Abs((int)intervalV);
-                timerV.Start();
+                if (pulsePerMillisecondsH != 0) {   // no net correction on an axis: no drift to follow there
+                    timerH.Interval = Math.Abs((int)intervalH);
+                    timerH.Start();
+                }
+                if (pulsePerMillisecondsV != 0) {
+                    timerV.Interval = Math.Abs((int)intervalV);
+                    timerV.Start();
+                }
                 thenTickH = thenTickV = DateTime.Now;
             }
             catch (Exception ex) {

@@ -75,12 +75,24 @@ namespace ALVILIO.Tests
                 form.scopeForm.scope.SlewToCoordinates(ra, dec);
                 guider.checkBoxSmartTrak.Checked = false;
                 Assert.True(TestProgram.WaitFor(() => guider.Text.EndsWith("pulse guiding"), 10000));
+                Func<PointF> offset = () => { PointF s = camera.GetShift(); return new PointF(s.X - start.X, s.Y - start.Y); };
+
+                // pushed west only, then lost: SmartTrak follows the learned H rate and leaves V alone
+                form.scopeForm.scope.PulseGuide(GuideDirections.guideWest, 2000);
+                Assert.True(TestProgram.WaitFor(() => guider.smartrakTime.Count > 0 && !form.scopeForm.scope.IsPulseGuiding && Math.Abs(offset().X) <= 2, 20000));
+                guider.checkBoxSmartTrak.Checked = true;
+                form.scopeForm.scope.SlewToCoordinates(ra + 0.01, dec);
+                Assert.True(TestProgram.WaitFor(() => guider.Text == "Target lost - SmartTracking", 10000));
+                Assert.True(guider.timerH.Enabled && !guider.timerV.Enabled, errors.ToString());
+                Assert.Equal("", errors.ToString());
+                form.scopeForm.scope.SlewToCoordinates(ra, dec);
+                guider.checkBoxSmartTrak.Checked = false;
+                Assert.True(TestProgram.WaitFor(() => guider.Text.EndsWith("pulse guiding"), 10000));
 
                 // push the mount off: the target moves left and up on the screen
                 form.scopeForm.scope.PulseGuide(GuideDirections.guideWest, 2000);
                 form.scopeForm.scope.PulseGuide(GuideDirections.guideNorth, 2000);
                 string pulsesH = "", pulsesV = "";
-                Func<PointF> offset = () => { PointF s = camera.GetShift(); return new PointF(s.X - start.X, s.Y - start.Y); };
                 Assert.True(TestProgram.WaitFor(() =>
                 {
                     pulsesH += guider.StatusLabelPX.Text + " ";

@@ -152,9 +152,10 @@ namespace ALVILIO
                 chooser = new ASCOM.Utilities.Chooser();
                 chooser.DeviceType = "Telescope";
                 scopeName = chooser.Choose(scopeName);
+                chooser.Dispose();
                 owner.log("Telescope chosen: " + scopeName);
                 ASCOM.DriverAccess.Telescope chosen = new ASCOM.DriverAccess.Telescope(scopeName);
-                if (scope != null) { scope.Connected = false; }
+                if (scope != null) { scope.Connected = false; scope.Dispose(); }
                 scope = chosen;
                 scope.Connected = true;
                 toolStripButtonTrack.Checked = scope.Tracking; // Force Tracking line illuminate

@@ -55,6 +55,12 @@ namespace ASCOM.DriverAccess
             return "";
         }
 
+        /// <summary>Releases the driver: the simulated mount holds nothing but its connection.</summary>
+        public void Dispose()
+        {
+            Connected = false;
+        }
+
         /// <summary>The driver's setup dialog: this stand-in has nothing to set up and shows nothing.</summary>
         public void SetupDialog()
         {

@@ -72,5 +72,10 @@ namespace ASCOM.Utilities
         {
             return string.Equals(deviceType, "Telescope", StringComparison.OrdinalIgnoreCase) ? Telescope.SimulatorId : "";
         }
+
+        /// <summary>Releases the chooser: this stand-in holds nothing.</summary>
+        public void Dispose()
+        {
+        }
     }
 }

@@ -245,11 +245,11 @@ namespace ALVILIO {
                         owner.log("AZ: High = " + highByteRH.ToString() + ", low = " + lowByteRH.ToString());
                         if (rateH > 0) {
                             commandH = "" + (char)(highByteRH) + (char)(lowByteRH) + "\0\0"; 
-                            ((AscomDriver)owner.scopeForm.scope).CommandString(commandH, true);
+                            owner.scopeForm.scope.CommandString(commandH, true);
                         }
                         else {
                             commandH = "" + (char)(highByteRH) + (char)(lowByteRH) + "\0\0"; 
-                            ((AscomDriver)owner.scopeForm.scope).CommandString(commandH, true);
+                            owner.scopeForm.scope.CommandString(commandH, true);
                         }
 
                         break;
@@ -289,11 +289,11 @@ namespace ALVILIO {
                         owner.log("Alt: High = " + highByteRV.ToString() + ", low = " + lowByteRV.ToString());
                         if (rateV > 0) {
                             commandV = "" + (char)highByteRV + (char)lowByteRV + "\0\0";
-                            ((AscomDriver)owner.scopeForm.scope).CommandString(commandV, true);
+                            owner.scopeForm.scope.CommandString(commandV, true);
                         }
                         else {
                             commandV = "" + (char)highByteRV + (char)lowByteRV + "\0\0";
-                            ((AscomDriver)owner.scopeForm.scope).CommandString(commandV, true);
+                            owner.scopeForm.scope.CommandString(commandV, true);
                         }
                         break;
 
@@ -515,7 +515,7 @@ namespace ALVILIO {
 
                 if (!monitoring){
                     // first check mount and tracking state
-                    if (!((AscomDriver)owner.scopeForm.scope).Connected) {
+                    if (!owner.scopeForm.scope.Connected) {
                         owner.warningMessage("Telescope is not connected to ASCOM.");
                         this.Refresh();
                         return;
@@ -719,27 +719,27 @@ namespace ALVILIO {
                 owner.log("Start adjustments."); 
 
                 meanDH.Enqueue(meanDeltaX);    
-                while ((decimal)meanDH.Count > numericUpDownGraph.Value) {
+                while (meanDH.Count > numericUpDownGraph.Value) {
                     meanDH.Dequeue();
                 }
                 meanDV.Enqueue(meanDeltaY);  
-                while ((decimal)meanDV.Count > numericUpDownGraph.Value) {
+                while (meanDV.Count > numericUpDownGraph.Value) {
                     meanDV.Dequeue();
                 }
                 foundHistory.Enqueue(targetFound);   
-                while ((decimal)foundHistory.Count > numericUpDownGraph.Value) {
+                while (foundHistory.Count > numericUpDownGraph.Value) {
                     foundHistory.Dequeue();
                 }
                 meanSimilarity0Q.Enqueue(meanSimilarity0);  
-                while ((decimal)meanSimilarity0Q.Count > numericUpDownGraph.Value) {
+                while (meanSimilarity0Q.Count > numericUpDownGraph.Value) {
                     meanSimilarity0Q.Dequeue();
                 }
                 meanSimilarity1Q.Enqueue(meanSimilarity1);  
-                while ((decimal)meanSimilarity1Q.Count > numericUpDownGraph.Value) {
+                while (meanSimilarity1Q.Count > numericUpDownGraph.Value) {
                     meanSimilarity1Q.Dequeue();
                 }
                 sampleTime.Enqueue(DateTime.Now);
-                while ((decimal)sampleTime.Count > numericUpDownGraph.Value) {
+                while (sampleTime.Count > numericUpDownGraph.Value) {
                     sampleTime.Dequeue();
                 }
                 owner.graphForm.updateGraph();
@@ -748,7 +748,7 @@ namespace ALVILIO {
                     if (adjustmentMade) {
                         TimeSpan d = DateTime.Now - thenAdjust;  // Time between guidance samples
                         smartrakTime.Enqueue(d.TotalMilliseconds);
-                        while ((decimal)smartrakTime.Count > numericUpDownHistory.Value) {
+                        while (smartrakTime.Count > numericUpDownHistory.Value) {
                             smartrakTime.Dequeue();
                         }
                     }
@@ -981,7 +981,7 @@ namespace ALVILIO {
                 string s = null;
                 double angleX = (double.Parse(owner.scopeForm.textBoxFOVH.Text)) / owner.videoWidth;  // degrees per pixel
                 double dRAdeg = (meanDeltaX + (double)numericUpDownOffsetH.Value) * angleX / Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180); // target correction in degrees
-                double angleY = ((double)double.Parse(owner.scopeForm.textBoxFOVV.Text)) / owner.videoHeight;  // degrees per pixel
+                double angleY = (double.Parse(owner.scopeForm.textBoxFOVV.Text)) / owner.videoHeight;  // degrees per pixel
                 double dDECdeg = (meanDeltaY + (double)numericUpDownOffsetV.Value) * angleY;   // target correction in degrees
                 owner.log("PixelAngleX = " + angleX.ToString("0.00000000") + ", angleX = " + dRAdeg.ToString("0.00000000") + ", PixelAngleY = " + angleY.ToString("0.00000000") + ", angleY = " + dDECdeg.ToString("0.00000000"));
                 if (checkBoxFlipH.Checked) {
@@ -1053,7 +1053,7 @@ namespace ALVILIO {
 
                 double angleX = (double.Parse(owner.scopeForm.textBoxFOVH.Text)) / owner.videoWidth;  // degrees per pixel
                 double dRAdeg = meanDeltaX * angleX / Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180); // target correction in degrees
-                double angleY = ((double)double.Parse(owner.scopeForm.textBoxFOVV.Text)) / owner.videoHeight;  // degrees per pixel
+                double angleY = (double.Parse(owner.scopeForm.textBoxFOVV.Text)) / owner.videoHeight;  // degrees per pixel
                 double dDECdeg = meanDeltaY * angleY;   // target correction in degrees
                 owner.log("videoWidth = " + owner.videoWidth.ToString() + ", videoHeight = " + owner.videoHeight.ToString());
                 owner.log("PixelAngleX = " + angleX.ToString("0.00000000") + ", angleX = " + dRAdeg.ToString("0.00000000") + ", PixelAngleY = " + angleY.ToString("0.00000000") + ", angleY = " + dDECdeg.ToString("0.00000000"));
@@ -1061,8 +1061,8 @@ namespace ALVILIO {
                 int pX = (int)(1000 * dRAdeg / (owner.zoom * pulseRateRA));
                 int pY = (int)(1000 * dDECdeg / (owner.zoom * pulseRateDECL));
                 owner.log("pulseTimeX = " + pX.ToString() + ", pulseTimeY = " + pY.ToString() + " (original)");
-                pX = (int)((double)pX * (double)numericUpDownFactorH.Value / 100);
-                pY = (int)((double)pY * (double)numericUpDownFactorV.Value / 100);
+                pX = (int)(pX * (double)numericUpDownFactorH.Value / 100);
+                pY = (int)(pY * (double)numericUpDownFactorV.Value / 100);
                 owner.log("pulseTimeX = " + pX.ToString() + ", pulseTimeY = " + pY.ToString() + " (aggression)");
 
                 if (checkBoxFlipH.Checked) {
@@ -1132,17 +1132,17 @@ namespace ALVILIO {
                     owner.errorMessage(s);
                 }
 
-                smartrakPulseH.Enqueue((double)pX);
-                while ((decimal)smartrakPulseH.Count > numericUpDownHistory.Value) {
+                smartrakPulseH.Enqueue(pX);
+                while (smartrakPulseH.Count > numericUpDownHistory.Value) {
                     smartrakPulseH.Dequeue();
                 }
-                smartrakPulseV.Enqueue((double)pY);
-                while ((decimal)smartrakPulseV.Count > numericUpDownHistory.Value) {
+                smartrakPulseV.Enqueue(pY);
+                while (smartrakPulseV.Count > numericUpDownHistory.Value) {
                     smartrakPulseV.Dequeue();
                 }
 
-                double realAngleX = ((double)(pX) * pulseRateRA / 1000);  // degrees
-                double realAngleY = ((double)(pY) * pulseRateDECL / 1000);
+                double realAngleX = (pX * pulseRateRA / 1000);  // degrees
+                double realAngleY = (pY * pulseRateDECL / 1000);
                 owner.log("realAngleX = " + realAngleX.ToString("0.00000000") + ", realAngleY = " + realAngleY.ToString("0.00000000")
                 + ", totalPulseGuideTime: " + totalPulseGuideTime.ToString("0.00000000"));
 
@@ -1382,8 +1382,8 @@ namespace ALVILIO {
                     targetFound = false;
                 }
                 else {
-                    meanDeltaX = (double)totalDeltaX / count;   // get average dX
-                    meanDeltaY = (double)totalDeltaY / count;   // get average dY
+                    meanDeltaX = totalDeltaX / count;   // get average dX
+                    meanDeltaY = totalDeltaY / count;   // get average dY
 
 
                     // mean drift axis correction
@@ -1602,7 +1602,7 @@ namespace ALVILIO {
                     this.Refresh();
                     return;
                 }
-                if (!((AscomDriver)owner.scopeForm.scope).Connected) {
+                if (!owner.scopeForm.scope.Connected) {
                     owner.warningMessage("Telescope is not connected to ASCOM.");
                     this.Refresh();
                     return;

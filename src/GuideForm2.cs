@@ -1391,10 +1391,8 @@ namespace ALVILIO {
                     double meanDriftAngle = Math.Atan2(meanDeltaY, meanDeltaX);
                     double driftAxis = (double)numericUpDownSkew.Value * Math.PI / 180;
                     double deltaHAngle = meanDriftAngle - driftAxis;
-                    double deltaX = meanDrift * Math.Cos(deltaHAngle);
-                    double deltaY = meanDrift * Math.Sin(deltaHAngle);
-                    meanDeltaX = deltaX;
-                    meanDeltaY = deltaY;
+                    meanDeltaX = meanDrift * Math.Cos(deltaHAngle);
+                    meanDeltaY = meanDrift * Math.Sin(deltaHAngle);
                     meanSimilarity0 /= count;   // get average similarity
                     meanSimilarity1 /= count;   // get average similarity
                     StatusLabelMDX.Text = "mDH = " + meanDeltaX.ToString("0.0");
@@ -1420,7 +1418,6 @@ namespace ALVILIO {
         private bool findTemplate(Bitmap b2) {
             try {
                 owner.log("Searching for guide target");
-                DateTime delta = DateTime.Now; 
                 Rectangle region = new Rectangle(xOriginal - ((int)numericUpDownTarget.Value) / 2 - (int)numericUpDownDrift.Value, yOriginal - ((int)numericUpDownTargetV.Value) / 2 - (int)numericUpDownDrift.Value, (int)numericUpDownTarget.Value + 2 * (int)numericUpDownDrift.Value, (int)numericUpDownTargetV.Value + 2 * (int)numericUpDownDrift.Value);
                 ExhaustiveTemplateMatching etm = new ExhaustiveTemplateMatching((float)numericUpDownSimilarity.Value / 1000);
                 myTemplateMatch ptm = new myTemplateMatch((float)numericUpDownSimilarity.Value / 1000);

@@ -1617,8 +1617,8 @@ namespace ALVILIO {
                 g.Dispose();
                 createTemplate(snapshot);
                 updateGUI();
-                double dRArad = owner.scopeForm.scope.RightAscension;
-                double dDecRad = owner.scopeForm.scope.Declination;
+                double startRA = owner.scopeForm.scope.RightAscension;
+                double startDec = owner.scopeForm.scope.Declination;
                 owner.statusMessage("Starting calibration routine for fields of view and FOV-H.");
 
                 // Calculate width and height of screen FOV and check flip settings
@@ -1689,7 +1689,7 @@ namespace ALVILIO {
                 rateV = 0;
                 setRateV();
                 owner.scopeForm.scope.Tracking = true;
-                owner.scopeForm.gotoCoordinates(dRArad, dDecRad);
+                owner.scopeForm.gotoCoordinates(startRA, startDec);
 
                 string results = null;
                 results = "RESULTS (current settings in brackets)\r\n\r\n";

@@ -27,7 +27,7 @@ namespace ALVILIO
             try
             {
                 this.owner = Form1;
-                Owner = (Form)owner;
+                Owner = owner;
 
                 InitializeComponent();
 
@@ -293,7 +293,7 @@ namespace ALVILIO
                 {
                     if (i != maxDrift)
                     {
-                        d = ((float)i / (float)(2 * maxDrift));
+                        d = ((float)i / (2 * maxDrift));
                         g.DrawLine(pen, 0, d * pictureBoxGraph.Height, pictureBoxGraph.Width, d * pictureBoxGraph.Height);
                     }
                 }
@@ -303,11 +303,11 @@ namespace ALVILIO
 
                 // Vertical axis labels
                 String s3 = "+" + maxDrift.ToString() + " pixels drift";
-                g.DrawString(s3, SystemFonts.DefaultFont, brush, new RectangleF(0.01f * (float)pictureBoxGraph.Width, 0.01f * (float)pictureBoxGraph.Height, 0.4f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                g.DrawString(s3, SystemFonts.DefaultFont, brush, new RectangleF(0.01f * pictureBoxGraph.Width, 0.01f * pictureBoxGraph.Height, 0.4f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
                 s3 = "0";
-                g.DrawString(s3, SystemFonts.DefaultFont, brush, new RectangleF(0.01f * (float)pictureBoxGraph.Width, 0.46f * (float)pictureBoxGraph.Height, 0.1f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                g.DrawString(s3, SystemFonts.DefaultFont, brush, new RectangleF(0.01f * pictureBoxGraph.Width, 0.46f * pictureBoxGraph.Height, 0.1f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
                 s3 = (-maxDrift).ToString() + " pixels drift";
-                g.DrawString(s3, SystemFonts.DefaultFont, brush, new RectangleF(0.01f * (float)pictureBoxGraph.Width, 0.94f * (float)pictureBoxGraph.Height, 0.4f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                g.DrawString(s3, SystemFonts.DefaultFont, brush, new RectangleF(0.01f * pictureBoxGraph.Width, 0.94f * pictureBoxGraph.Height, 0.4f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
 
                 // Horizontal axis labels
                 for (int i = 0; i < 10; i++)
@@ -316,11 +316,11 @@ namespace ALVILIO
                     if (owner.guideForm2.sampleTime.Count > count)
                     {
                         s3 = owner.guideForm2.sampleTime.ElementAt(count).Hour.ToString("00") + ":" + owner.guideForm2.sampleTime.ElementAt(count).Minute.ToString("00");
-                        g.DrawString(s3, SystemFonts.DefaultFont, brush, new RectangleF((float)(pictureBoxGraph.Width * i / 10), 0.84f * (float)pictureBoxGraph.Height, 0.4f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                        g.DrawString(s3, SystemFonts.DefaultFont, brush, new RectangleF(pictureBoxGraph.Width * i / 10, 0.84f * pictureBoxGraph.Height, 0.4f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
                     }
                     // Vertical gridlines                    
                     pen.DashStyle = DashStyle.Solid;
-                    g.DrawLine(pen, (float)i * (float)pictureBoxGraph.Width / 10.0f, 0, (float)i * (float)pictureBoxGraph.Width / 10.0f, pictureBoxGraph.Height);
+                    g.DrawLine(pen, (float)i * pictureBoxGraph.Width / 10.0f, 0, (float)i * pictureBoxGraph.Width / 10.0f, pictureBoxGraph.Height);
                 }
 
                 // Guiding history
@@ -333,7 +333,7 @@ namespace ALVILIO
                     foreach (double d1 in owner.guideForm2.meanDH)
                     {
                         points[i].X = i * pictureBoxGraph.Width / ((int)owner.guideForm2.numericUpDownGraph.Value - 1);
-                        points[i].Y = pictureBoxGraph.Height/2-(int)((double)pictureBoxGraph.Height * d1 / ((double)2 * maxDrift)); // Linear scaling of y values                        
+                        points[i].Y = pictureBoxGraph.Height/2-(int)(pictureBoxGraph.Height * d1 / (2d * maxDrift)); // Linear scaling of y values                        
                         i++;
                     }
 
@@ -341,7 +341,7 @@ namespace ALVILIO
                     foreach (double d2 in owner.guideForm2.meanDV)
                     {
                         points2[i].X = i * pictureBoxGraph.Width / ((int)owner.guideForm2.numericUpDownGraph.Value - 1);
-                        points2[i].Y = pictureBoxGraph.Height / 2 - (int)((double)pictureBoxGraph.Height * d2 / ((double)2 * maxDrift)); // Linear scaling of y values                        
+                        points2[i].Y = pictureBoxGraph.Height / 2 - (int)(pictureBoxGraph.Height * d2 / (2d * maxDrift)); // Linear scaling of y values                        
                         i++;
                     }
 
@@ -350,14 +350,14 @@ namespace ALVILIO
                         g.DrawLines(penmDH, points);
 
                         s3 = "mDH";
-                        g.DrawString(s3, SystemFonts.DefaultFont, brushmDH, new RectangleF(0.01f * (float)pictureBoxGraph.Width, (0.14f) * (float)pictureBoxGraph.Height, 0.1f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                        g.DrawString(s3, SystemFonts.DefaultFont, brushmDH, new RectangleF(0.01f * pictureBoxGraph.Width, (0.14f) * pictureBoxGraph.Height, 0.1f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
                     }
                     if (toolStripComboBoxGraph.Text == "mDV" || toolStripComboBoxGraph.Text == "Both" || toolStripComboBoxGraph.Text == "All")
                     {
                         g.DrawLines(penmDV, points2);
 
                         s3 = "mDV";
-                        g.DrawString(s3, SystemFonts.DefaultFont, brushmDV, new RectangleF(0.01f * (float)pictureBoxGraph.Width, (0.24f) * (float)pictureBoxGraph.Height, 0.1f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                        g.DrawString(s3, SystemFonts.DefaultFont, brushmDV, new RectangleF(0.01f * pictureBoxGraph.Width, (0.24f) * pictureBoxGraph.Height, 0.1f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
                     }
                 }
                 
@@ -372,7 +372,7 @@ namespace ALVILIO
                         foreach (double d1 in owner.guideForm2.meanSimilarity0Q)
                         {
                             points[i].X = i * pictureBoxGraph.Width / ((int)owner.guideForm2.numericUpDownGraph.Value - 1);
-                            points[i].Y = (int)((double)pictureBoxGraph.Height * (1000-1000 * d1) / (1000-(double)owner.guideForm2.numericUpDownSimilarity.Value)); // Linear scaling of y values
+                            points[i].Y = (int)(pictureBoxGraph.Height * (1000-1000 * d1) / (1000-(double)owner.guideForm2.numericUpDownSimilarity.Value)); // Linear scaling of y values
                             i++;
                         }
 
@@ -383,7 +383,7 @@ namespace ALVILIO
                         foreach (double d2 in owner.guideForm2.meanSimilarity1Q)
                         {
                             points2[i].X = i * pictureBoxGraph.Width / ((int)owner.guideForm2.numericUpDownGraph.Value - 1);
-                            points2[i].Y = (int)((double)pictureBoxGraph.Height * (1000 - 1000 * d2) / (1000-(double)owner.guideForm2.numericUpDownSimilarity.Value)); // Linear scaling of y values
+                            points2[i].Y = (int)(pictureBoxGraph.Height * (1000 - 1000 * d2) / (1000-(double)owner.guideForm2.numericUpDownSimilarity.Value)); // Linear scaling of y values
                             i++;
                         }
 
@@ -392,16 +392,16 @@ namespace ALVILIO
                     }
 
                     s3 = "Max similarity = 1000";
-                    g.DrawString(s3, SystemFonts.DefaultFont, brushsim1, new RectangleF(0.75f * (float)pictureBoxGraph.Width, (0.01f) * (float)pictureBoxGraph.Height, 0.79f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                    g.DrawString(s3, SystemFonts.DefaultFont, brushsim1, new RectangleF(0.75f * pictureBoxGraph.Width, (0.01f) * pictureBoxGraph.Height, 0.79f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
 
                     s3 = "Min similarity = " + owner.guideForm2.numericUpDownSimilarity.Value.ToString();
-                    g.DrawString(s3, SystemFonts.DefaultFont, brushsim2, new RectangleF(0.75f * (float)pictureBoxGraph.Width, (0.95f) * (float)pictureBoxGraph.Height, 0.79f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                    g.DrawString(s3, SystemFonts.DefaultFont, brushsim2, new RectangleF(0.75f * pictureBoxGraph.Width, (0.95f) * pictureBoxGraph.Height, 0.79f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
 
                     s3 = "Target match similarity";
-                    g.DrawString(s3, SystemFonts.DefaultFont, brushsim1, new RectangleF(0.01f * (float)pictureBoxGraph.Width, (0.64f) * (float)pictureBoxGraph.Height, 0.4f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                    g.DrawString(s3, SystemFonts.DefaultFont, brushsim1, new RectangleF(0.01f * pictureBoxGraph.Width, (0.64f) * pictureBoxGraph.Height, 0.4f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
 
                     s3 = "False target similarity";
-                    g.DrawString(s3, SystemFonts.DefaultFont, brushsim2, new RectangleF(0.01f * (float)pictureBoxGraph.Width, (0.74f) * (float)pictureBoxGraph.Height, 0.4f * (float)pictureBoxGraph.Width, 0.1f * (float)pictureBoxGraph.Height));
+                    g.DrawString(s3, SystemFonts.DefaultFont, brushsim2, new RectangleF(0.01f * pictureBoxGraph.Width, (0.74f) * pictureBoxGraph.Height, 0.4f * pictureBoxGraph.Width, 0.1f * pictureBoxGraph.Height));
                 }                
 
                 graphicsPictureBoxGraph.DrawImage(bitmap, 0, 0);

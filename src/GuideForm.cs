@@ -451,9 +451,9 @@ namespace ALVILIO
                 thenPulse = DateTime.Now;
 
                 pixelAngleX = double.Parse(owner.scopeForm.textBoxFOVH.Text) / owner.videoWidth;
-                double angleX = ((double)meanDeltaX * pixelAngleX) / (Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180)); // we need to find the 'horizontal' inside the GEM
+                double angleX = (meanDeltaX * pixelAngleX) / (Math.Cos(Math.PI * owner.scopeForm.scope.Declination / 180)); // we need to find the 'horizontal' inside the GEM
                 pixelAngleY = double.Parse(owner.scopeForm.textBoxFOVV.Text) / owner.videoHeight;
-                double angleY = (double)meanDeltaY * pixelAngleY;
+                double angleY = meanDeltaY * pixelAngleY;
                 owner.log("PixelAngleX = " + pixelAngleX.ToString("0.00000000") + ", angleX = " + angleX.ToString("0.00000000") + ", PixelAngleY = " + pixelAngleY.ToString("0.00000000") + ", angleY = " + angleY.ToString("0.00000000"));
                 owner.log("PulseRateRA: " + pulseRateRA.ToString("0.00000000") + ", PulseRateDECL: " + pulseRateDECL.ToString("0.00000000"));
                 int pulseTimeX = (int)(1000 * (angleX) / (owner.zoom * pulseRateRA));

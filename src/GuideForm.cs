@@ -669,7 +669,6 @@ namespace ALVILIO
 
                 // Do the template matching. Only accept matches above similarity
                 ExhaustiveTemplateMatching tm = new ExhaustiveTemplateMatching((float)numericUpDownSimilarity.Value / 1000);
-                myTemplateMatch filter = new myTemplateMatch((float)numericUpDownSimilarity.Value / 1000);
                 TemplateMatch[] tM = tm.ProcessImage(snapshot, template, rect);
 
                 string str = null;

@@ -18,7 +18,7 @@ namespace ALVILIO
         public EzyTrakForm(Form1 Form1)
         {
             owner = Form1;
-            Owner = (Form)owner;
+            Owner = owner;
             InitializeComponent();
         }
 

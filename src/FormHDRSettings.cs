@@ -484,7 +484,7 @@ namespace ALVILIO
                 {
                     fpsthen = DateTime.Now;
                     if (bmp1 != null) { bmp1.Dispose(); }
-                    bmp1 = (Bitmap)sc.CaptureWindow((IntPtr)owner.pictureBoxVideo.Handle);
+                    bmp1 = (Bitmap)sc.CaptureWindow(owner.pictureBoxVideo.Handle);
 
                     Grayscale filter2 = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap grayImage = filter2.Apply(bmp1);
@@ -501,7 +501,7 @@ namespace ALVILIO
                 else
                 {
                     if (bmp2 != null) { bmp2.Dispose(); }
-                    bmp2 = (Bitmap)sc.CaptureWindow((IntPtr)owner.pictureBoxVideo.Handle);
+                    bmp2 = (Bitmap)sc.CaptureWindow(owner.pictureBoxVideo.Handle);
                     DateTime startTime = DateTime.Now;
                     timer1.Stop();
 

@@ -367,28 +367,28 @@ namespace ALVILIO
 
         private Color getProcessedEdgeColor(int level)
         {
-            int r = 0;
+            int palette = 0;
             Color processedColor;
 
             try
             {
                 if (level >= (int)numericUpDownShadows2.Value && level < (int)numericUpDownHighlights2.Value)
                 {
-                    r = 255 * (level - (int)numericUpDownShadows2.Value) / ((int)numericUpDownHighlights2.Value - (int)numericUpDownShadows2.Value);
+                    palette = 255 * (level - (int)numericUpDownShadows2.Value) / ((int)numericUpDownHighlights2.Value - (int)numericUpDownShadows2.Value);
                 }
                 else if (level < (int)numericUpDownShadows2.Value)
                 {
-                    r = 0;
+                    palette = 0;
                 }
                 else if (level >= (int)numericUpDownHighlights2.Value)
                 {
-                    r = 255;
+                    palette = 255;
                 }
 
                 processedColor = Color.FromArgb(
-                    buttonShadows2.BackColor.R + (buttonHighlights2.BackColor.R - buttonShadows2.BackColor.R) * r / 255,
-                    buttonShadows2.BackColor.G + (buttonHighlights2.BackColor.G - buttonShadows2.BackColor.G) * r / 255,
-                    buttonShadows2.BackColor.B + (buttonHighlights2.BackColor.B - buttonShadows2.BackColor.B) * r / 255);
+                    buttonShadows2.BackColor.R + (buttonHighlights2.BackColor.R - buttonShadows2.BackColor.R) * palette / 255,
+                    buttonShadows2.BackColor.G + (buttonHighlights2.BackColor.G - buttonShadows2.BackColor.G) * palette / 255,
+                    buttonShadows2.BackColor.B + (buttonHighlights2.BackColor.B - buttonShadows2.BackColor.B) * palette / 255);
             }
             catch (Exception Ex)
             {

@@ -261,24 +261,24 @@ namespace ALVILIO
                         {
                             p2 = bmpUs2[i, j];
                             p1 = bmpUs1[i, j];
-                            BGRA* pbP1 = bmpUsProcessed[i, j];
+                            BGRA* pProcessed = bmpUsProcessed[i, j];
 
 
                             if (p2->red >= (int)numericUpDownCutoff2.Value && p1->red > (int)numericUpDownCutoff1.Value)
                             {
                                 l = p1->red;
                                 c = getProcessedSurfaceColor(l);
-                                pbP1->red = c.R;
-                                pbP1->green = c.G;
-                                pbP1->blue = c.B;
+                                pProcessed->red = c.R;
+                                pProcessed->green = c.G;
+                                pProcessed->blue = c.B;
                             }
                             else
                             {
                                 l = p2->red;
                                 c = getProcessedEdgeColor(l);
-                                pbP1->red = c.R;
-                                pbP1->green = c.G;
-                                pbP1->blue = c.B;
+                                pProcessed->red = c.R;
+                                pProcessed->green = c.G;
+                                pProcessed->blue = c.B;
                             }
                         }
                     }
@@ -293,7 +293,7 @@ namespace ALVILIO
                     {
                         BGRA* pEdge = bmpUs2[x, y];
                         BGRA* pSurface = bmpUs1[x, y];
-                        BGRA* pbP1 = bmpUsProcessed[x, y];
+                        BGRA* pProcessed = bmpUsProcessed[x, y];
                         int level;
                         Color color;
 
@@ -302,17 +302,17 @@ namespace ALVILIO
                     {
                         level = pSurface->red;
                         color = getProcessedSurfaceColor(level);
-                        pbP1->red = color.R;
-                        pbP1->green = color.G;
-                        pbP1->blue = color.B;
+                        pProcessed->red = color.R;
+                        pProcessed->green = color.G;
+                        pProcessed->blue = color.B;
                     }
                     else
                     {
                         level = pEdge->red;
                         color = getProcessedEdgeColor(level);
-                        pbP1->red = color.R;
-                        pbP1->green = color.G;
-                        pbP1->blue = color.B;
+                        pProcessed->red = color.R;
+                        pProcessed->green = color.G;
+                        pProcessed->blue = color.B;
                     }
                     }
                     });

@@ -102,7 +102,7 @@ namespace ALVILIO
             try
             {
                 owner = Form1;
-                Owner = (Form)owner;
+                Owner = owner;
                 InitializeComponent();
                 statusStrip1.Padding = new Padding(statusStrip1.Padding.Left, statusStrip1.Padding.Top, statusStrip1.Padding.Left, statusStrip1.Padding.Bottom);
                 Refresh();

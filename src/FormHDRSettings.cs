@@ -261,24 +261,24 @@ namespace ALVILIO
                         {
                             p2 = bmpUs2[i, j];
                             p1 = bmpUs1[i, j];
-                            BGRA* pbP1 = bmpUsProcessed[i, j];
+                            BGRA* pProcessed = bmpUsProcessed[i, j];
 
 
                             if (p2->red >= (int)numericUpDownCutoff2.Value && p1->red > (int)numericUpDownCutoff1.Value)
                             {
                                 l = p1->red;
                                 c = getProcessedSurfaceColor(l);
-                                pbP1->red = c.R;
-                                pbP1->green = c.G;
-                                pbP1->blue = c.B;
+                                pProcessed->red = c.R;
+                                pProcessed->green = c.G;
+                                pProcessed->blue = c.B;
                             }
                             else
                             {
                                 l = p2->red;
                                 c = getProcessedEdgeColor(l);
-                                pbP1->red = c.R;
-                                pbP1->green = c.G;
-                                pbP1->blue = c.B;
+                                pProcessed->red = c.R;
+                                pProcessed->green = c.G;
+                                pProcessed->blue = c.B;
                             }
                         }
                     }
@@ -293,7 +293,7 @@ namespace ALVILIO
                     {
                         BGRA* pEdge = bmpUs2[x, y];
                         BGRA* pSurface = bmpUs1[x, y];
-                        BGRA* pbP1 = bmpUsProcessed[x, y];
+                        BGRA* pProcessed = bmpUsProcessed[x, y];
                         int level;
                         Color color;
 
@@ -302,17 +302,17 @@ namespace ALVILIO
                     {
                         level = pSurface->red;
                         color = getProcessedSurfaceColor(level);
-                        pbP1->red = color.R;
-                        pbP1->green = color.G;
-                        pbP1->blue = color.B;
+                        pProcessed->red = color.R;
+                        pProcessed->green = color.G;
+                        pProcessed->blue = color.B;
                     }
                     else
                     {
                         level = pEdge->red;
                         color = getProcessedEdgeColor(level);
-                        pbP1->red = color.R;
-                        pbP1->green = color.G;
-                        pbP1->blue = color.B;
+                        pProcessed->red = color.R;
+                        pProcessed->green = color.G;
+                        pProcessed->blue = color.B;
                     }
                     }
                     });
@@ -367,28 +367,28 @@ namespace ALVILIO
 
         private Color getProcessedEdgeColor(int level)
         {
-            int r = 0;
+            int palette = 0;
             Color processedColor;
 
             try
             {
                 if (level >= (int)numericUpDownShadows2.Value && level < (int)numericUpDownHighlights2.Value)
                 {
-                    r = 255 * (level - (int)numericUpDownShadows2.Value) / ((int)numericUpDownHighlights2.Value - (int)numericUpDownShadows2.Value);
+                    palette = 255 * (level - (int)numericUpDownShadows2.Value) / ((int)numericUpDownHighlights2.Value - (int)numericUpDownShadows2.Value);
                 }
                 else if (level < (int)numericUpDownShadows2.Value)
                 {
-                    r = 0;
+                    palette = 0;
                 }
                 else if (level >= (int)numericUpDownHighlights2.Value)
                 {
-                    r = 255;
+                    palette = 255;
                 }
 
                 processedColor = Color.FromArgb(
-                    buttonShadows2.BackColor.R + (buttonHighlights2.BackColor.R - buttonShadows2.BackColor.R) * r / 255,
-                    buttonShadows2.BackColor.G + (buttonHighlights2.BackColor.G - buttonShadows2.BackColor.G) * r / 255,
-                    buttonShadows2.BackColor.B + (buttonHighlights2.BackColor.B - buttonShadows2.BackColor.B) * r / 255);
+                    buttonShadows2.BackColor.R + (buttonHighlights2.BackColor.R - buttonShadows2.BackColor.R) * palette / 255,
+                    buttonShadows2.BackColor.G + (buttonHighlights2.BackColor.G - buttonShadows2.BackColor.G) * palette / 255,
+                    buttonShadows2.BackColor.B + (buttonHighlights2.BackColor.B - buttonShadows2.BackColor.B) * palette / 255);
             }
             catch (Exception Ex)
             {
@@ -484,7 +484,7 @@ namespace ALVILIO
                 {
                     fpsthen = DateTime.Now;
                     if (bmp1 != null) { bmp1.Dispose(); }
-                    bmp1 = (Bitmap)sc.CaptureWindow((IntPtr)owner.pictureBoxVideo.Handle);
+                    bmp1 = (Bitmap)sc.CaptureWindow(owner.pictureBoxVideo.Handle);
 
                     Grayscale filter2 = new Grayscale(0.2125, 0.7154, 0.0721);
                     Bitmap grayImage = filter2.Apply(bmp1);
@@ -501,7 +501,7 @@ namespace ALVILIO
                 else
                 {
                     if (bmp2 != null) { bmp2.Dispose(); }
-                    bmp2 = (Bitmap)sc.CaptureWindow((IntPtr)owner.pictureBoxVideo.Handle);
+                    bmp2 = (Bitmap)sc.CaptureWindow(owner.pictureBoxVideo.Handle);
                     DateTime startTime = DateTime.Now;
                     timer1.Stop();
 

@@ -60,7 +60,6 @@ namespace ALVILIO
         {
             try
             {
-                string selectedItem = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
                 ASCOM.DeviceInterface.DriveRates selectedDriveRate = (ASCOM.DeviceInterface.DriveRates)Enum.Parse(typeof(ASCOM.DeviceInterface.DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
                 if (selectedDriveRate == ASCOM.DeviceInterface.DriveRates.driveLunar)
                 {
@@ -93,7 +92,6 @@ namespace ALVILIO
         {
             try
             {
-                string selectedItem = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
                 ASCOM.DeviceInterface.DriveRates selectedDriveRate = (ASCOM.DeviceInterface.DriveRates)Enum.Parse(typeof(ASCOM.DeviceInterface.DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
                 if (selectedDriveRate == ASCOM.DeviceInterface.DriveRates.driveLunar)
                 {
@@ -148,8 +146,7 @@ namespace ALVILIO
         {
             try
             {
-                ASCOM.Utilities.Chooser chooser = null;
-                chooser = new ASCOM.Utilities.Chooser();
+                ASCOM.Utilities.Chooser chooser = new ASCOM.Utilities.Chooser();
                 chooser.DeviceType = "Telescope";
                 scopeName = chooser.Choose(scopeName);
                 chooser.Dispose();
@@ -282,7 +279,6 @@ namespace ALVILIO
                     owner.errorMessage("Unable to change tracking rate on this scope driver!");
                     return;
                 }
-                string selectedItem = comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString();
                 ASCOM.DeviceInterface.DriveRates selectedDriveRate = (ASCOM.DeviceInterface.DriveRates)Enum.Parse(typeof(ASCOM.DeviceInterface.DriveRates), comboBoxRates.Items[comboBoxRates.SelectedIndex].ToString());
                 owner.statusMessage("Drive rate changed to " + selectedDriveRate.ToString());
                 scope.TrackingRate = selectedDriveRate;

@@ -19,7 +19,7 @@ namespace ALVILIO
         public Histogram(Form1 Form1)
         {
             owner = Form1;
-            Owner = (Form)owner;
+            Owner = owner;
             InitializeComponent();
         }
 
@@ -70,7 +70,7 @@ namespace ALVILIO
             {
                 image.UnlockBits(data);
             }
-            return (double)total / (3.0 * data.Width * data.Height);
+            return total / (3.0 * data.Width * data.Height);
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace ALVILIO
             try
             {
                 owner = Form1;
-                base.Owner = (Form)owner;
+                base.Owner = owner;
                 InitializeComponent();
                 statusStrip1.Padding = new Padding(statusStrip1.Padding.Left, statusStrip1.Padding.Top, statusStrip1.Padding.Left, statusStrip1.Padding.Bottom);
                 statusStrip2.Padding = new Padding(statusStrip2.Padding.Left, statusStrip2.Padding.Top, statusStrip2.Padding.Left, statusStrip2.Padding.Bottom);

@@ -78,7 +78,7 @@ namespace ALVILIO {
         public VideoSettings(Form1 Form1) {
             try {
                 owner = Form1;
-                this.Owner = (Form)owner;
+                this.Owner = owner;
                 InitializeComponent();
                 // Remove padding
                 statusStrip1.Padding = new Padding(statusStrip1.Padding.Left, statusStrip1.Padding.Top, statusStrip1.Padding.Left, statusStrip1.Padding.Bottom);
@@ -86,8 +86,8 @@ namespace ALVILIO {
                 reDraw();
                 pointsRA = new ArrayList();
                 pointsDECL = new ArrayList();
-                pointsRA.Add((Double)0.0);
-                pointsDECL.Add((Double)0.0);
+                pointsRA.Add(0.0);
+                pointsDECL.Add(0.0);
             }
             catch (Exception err) {
                 owner.errorMessage(err.Message); owner.log(err.ToString());

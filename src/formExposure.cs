@@ -36,7 +36,7 @@ namespace ALVILIO
         public formExposure(Form1 Form1)
         {
             owner = Form1;
-            this.Owner = (Form)owner;
+            this.Owner = owner;
             InitializeComponent();
             statusStrip1.Padding = new Padding(statusStrip1.Padding.Left, statusStrip1.Padding.Top,
                 statusStrip1.Padding.Left, statusStrip1.Padding.Bottom);
@@ -354,7 +354,7 @@ namespace ALVILIO
 
                         Bitmap x = (Bitmap)owner.sc.CaptureWindow(owner.pictureBoxVideo.Handle);
                         Double originalMean = owner.histogram.getMean(x);
-                        this.numericUpDownExposure.Value = (int)origExposure - (int)numericUpDownExposure.Increment;
+                        this.numericUpDownExposure.Value = origExposure - (int)numericUpDownExposure.Increment;
                         this.numericUpDownExposure_ValueChanged(this, null);
                         Thread.Sleep((int)numericUpDownExpSettle.Value);
                         owner.log("Original level = " + originalMean.ToString("0.0"));
@@ -378,9 +378,9 @@ namespace ALVILIO
 
                         upperGain = (int)numericUpDownGain.Value;
                         //reset conditions.
-                        numericUpDownExposure.Value = (int)origExposure;
+                        numericUpDownExposure.Value = origExposure;
                         numericUpDownExposure_ValueChanged(this, null);
-                        numericUpDownGain.Value = (int)origGain;
+                        numericUpDownGain.Value = origGain;
                         numericUpDownGain_ValueChanged(this, null);
 
                         deltaLevel = levelGraph[origGain] / (originalMean * (upperGain - origGain));
@@ -851,7 +851,7 @@ namespace ALVILIO
                         Bitmap x = (Bitmap)owner.sc.CaptureWindow(owner.pictureBoxVideo.Handle);
                         Double meanValue = owner.histogram.getMean(x);
                         Double originalMean = 0;
-                        this.numericUpDownExposure.Value = (int)origExposure - (int)numericUpDownExposure.Increment;
+                        this.numericUpDownExposure.Value = origExposure - (int)numericUpDownExposure.Increment;
                         numericUpDownExposure_ValueChanged(this, null);
                         this.numericUpDownGain.Value = (int)numericUpDownGain.Minimum;
                         this.numericUpDownGain_ValueChanged(this, null);
@@ -870,9 +870,9 @@ namespace ALVILIO
                         }
                         while (numericUpDownGain.Value < numericUpDownGain.Maximum);
                         owner.log("End of camera curve..................");
-                        numericUpDownExposure.Value = (int)origExposure;
+                        numericUpDownExposure.Value = origExposure;
                         numericUpDownExposure_ValueChanged(this, null);
-                        numericUpDownGain.Value = (int)origGain;
+                        numericUpDownGain.Value = origGain;
                         numericUpDownGain_ValueChanged(this, null);
                         owner.statusMessage("Camera gain curve successfully saved to file.");
 

@@ -485,7 +485,7 @@ namespace ALVILIO
                 tileS = colS * rowS;
                 if (checkBoxExposure.Checked)
                 {
-                    exposureS = owner.exposureForm.exposureZ;
+                    exposureS = owner.exposureForm.exposureCount;
                     if (exposureS == 0) { exposureS = 1; }
                     clipS = tileS * exposureS; //  video clips count
                 }

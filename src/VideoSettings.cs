@@ -164,7 +164,7 @@ namespace ALVILIO {
                     Directory.CreateDirectory(imageFolder);
                 }
                 if (checkBoxExposure.Checked) {
-                    exposureS = owner.exposureForm.exposureZ;
+                    exposureS = owner.exposureForm.exposureCount;
                     if (exposureS == 0) { exposureS = 1; }
                 }
                 else { exposureS = 1; }
@@ -480,8 +480,8 @@ namespace ALVILIO {
         private void toolStripButtonSingle_Click(object sender, EventArgs e) {
             // Set same exposures value as exposures form value
             try {
-                if (checkBoxExposure.Checked && owner.exposureForm.exposureZ > 0) {
-                    numericUpDownClips.Value = owner.exposureForm.exposureZ;
+                if (checkBoxExposure.Checked && owner.exposureForm.exposureCount > 0) {
+                    numericUpDownClips.Value = owner.exposureForm.exposureCount;
                 }
                 else { numericUpDownClips.Value = 1; }
             }

@@ -18,7 +18,7 @@ namespace ALVILIO
         private IAMVideoProcAmp iamVidProcAmp;
         private cameraType camType = cameraType.none;
         public bool autoExposure = true;
-        public int exposureZ;
+        public int exposureCount;
         private int currentExposure;
         private int currentGain;
         private int currentGamma;
@@ -138,11 +138,11 @@ namespace ALVILIO
                     exposureList.Add(currentExposure);
                     gainList.Add(currentGain);
                     gammaList.Add(currentGamma);
-                    exposureZ++;
-                    numericUpDownExpNo.Maximum = exposureZ;
-                    numericUpDownExpNo.Value = exposureZ;
+                    exposureCount++;
+                    numericUpDownExpNo.Maximum = exposureCount;
+                    numericUpDownExpNo.Value = exposureCount;
                     numericUpDownExpNo.Minimum = 1;
-                    label1.Text = "Number of exposures " + exposureZ.ToString();
+                    label1.Text = "Number of exposures " + exposureCount.ToString();
                     this.Refresh();
                 }
             }
@@ -312,12 +312,12 @@ namespace ALVILIO
                 gammaList.RemoveAt((int)numericUpDownExpNo.Value);
                 owner.statusMessage("Exposure number " + ((int)numericUpDownExpNo.Value).ToString() + " deleted.");
                 numericUpDownExpNo.Minimum = 1;
-                exposureZ--;
-                numericUpDownExpNo.Maximum = exposureZ;
-                if (exposureZ > 0)
+                exposureCount--;
+                numericUpDownExpNo.Maximum = exposureCount;
+                if (exposureCount > 0)
                     loadExposure((int)numericUpDownExpNo.Value);
-                label1.Text = "Number of exposures = " + exposureZ.ToString();
-                owner.statusMessage("Number of exposures = " + exposureZ.ToString());
+                label1.Text = "Number of exposures = " + exposureCount.ToString();
+                owner.statusMessage("Number of exposures = " + exposureCount.ToString());
                 this.Refresh();
             }
             catch (Exception ex)

@@ -105,12 +105,12 @@ namespace ALVILIO.Tests
                 fe.numericUpDownGain.Value = 120;
                 fe.numericUpDownGamma.Value = 80;
                 TestProgram.Call(fe, "buttonSetExp_Click", null, EventArgs.Empty);
-                Assert.Equal(2, fe.exposureZ);
+                Assert.Equal(2, fe.exposureCount);
                 fe.numericUpDownExpNo.Value = 1;
                 Assert.Equal("Exposure #1 loaded", form.statusLabel.Text);
                 Assert.Equal(new[] { -6, 50, 100 }, cameraSettings(form));
                 TestProgram.Call(fe, "buttonExpDelete_Click", null, EventArgs.Empty);
-                Assert.Equal(1, fe.exposureZ);
+                Assert.Equal(1, fe.exposureCount);
                 Assert.Equal(new[] { -9, 120, 80 }, cameraSettings(form));
                 TestProgram.Stop(form);
             });

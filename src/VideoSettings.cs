@@ -78,7 +78,7 @@ namespace ALVILIO {
         public VideoSettings(Form1 Form1) {
             try {
                 owner = Form1;
-                this.Owner = (Form)owner;
+                this.Owner = owner;
                 InitializeComponent();
                 // Remove padding
                 statusStrip1.Padding = new Padding(statusStrip1.Padding.Left, statusStrip1.Padding.Top, statusStrip1.Padding.Left, statusStrip1.Padding.Bottom);
@@ -86,8 +86,8 @@ namespace ALVILIO {
                 reDraw();
                 pointsRA = new ArrayList();
                 pointsDECL = new ArrayList();
-                pointsRA.Add((Double)0.0);
-                pointsDECL.Add((Double)0.0);
+                pointsRA.Add(0.0);
+                pointsDECL.Add(0.0);
             }
             catch (Exception err) {
                 owner.errorMessage(err.Message); owner.log(err.ToString());
@@ -164,7 +164,7 @@ namespace ALVILIO {
                     Directory.CreateDirectory(imageFolder);
                 }
                 if (checkBoxExposure.Checked) {
-                    exposureS = owner.exposureForm.exposureZ;
+                    exposureS = owner.exposureForm.exposureCount;
                     if (exposureS == 0) { exposureS = 1; }
                 }
                 else { exposureS = 1; }
@@ -480,8 +480,8 @@ namespace ALVILIO {
         private void toolStripButtonSingle_Click(object sender, EventArgs e) {
             // Set same exposures value as exposures form value
             try {
-                if (checkBoxExposure.Checked && owner.exposureForm.exposureZ > 0) {
-                    numericUpDownClips.Value = owner.exposureForm.exposureZ;
+                if (checkBoxExposure.Checked && owner.exposureForm.exposureCount > 0) {
+                    numericUpDownClips.Value = owner.exposureForm.exposureCount;
                 }
                 else { numericUpDownClips.Value = 1; }
             }

@@ -25,7 +25,7 @@ namespace ALVILIO
          try
          {
             owner = Form1;
-            this.Owner = (Form)owner;
+            this.Owner = owner;
             // required by Window.Forms designer
             InitializeComponent();
             // use the left padding of the status strip on its right side as well
@@ -317,7 +317,7 @@ namespace ALVILIO
                owner.guideForm.checkBoxFlipV.Checked = bool.Parse(sr.ReadLine());
                owner.guideForm.trackBarRA.Value = int.Parse(sr.ReadLine());
                owner.guideForm.trackBarDecl.Value = int.Parse(sr.ReadLine());
-               owner.guideForm.numericUpDownAggression.Value = (decimal)int.Parse(sr.ReadLine());
+               owner.guideForm.numericUpDownAggression.Value = int.Parse(sr.ReadLine());
                sr.ReadLine();
                owner.exposureForm.numericUpDownSkipLo.Value = int.Parse(sr.ReadLine());
                owner.exposureForm.numericUpDownSkipHi.Value = int.Parse(sr.ReadLine());

@@ -26,7 +26,7 @@ namespace ALVILIO
          {
             owner = Form1;
             this.Owner = owner;
-            // required by Window.Forms designer
+            // required by Windows Forms designer
             InitializeComponent();
             // use the left padding of the status strip on its right side as well
             statusStrip1.Padding = new Padding(statusStrip1.Padding.Left, statusStrip1.Padding.Top, statusStrip1.Padding.Left, statusStrip1.Padding.Bottom);
